@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using C3390;
+using static EvnoVia.C3390;
 
 
 namespace EvnoVia

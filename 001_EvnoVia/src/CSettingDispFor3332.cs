@@ -8,7 +8,6 @@
  */
 using System;
 using System.Windows.Forms;
-using BrilavelLib.Utility;
 
 namespace EvnoVia
 {

@@ -4,7 +4,6 @@
  * for its three numeric arguments, then picks the hour-maximum code for the output interval.
  */
 using System.Windows.Forms;
-using BrilavelLib.Utility;
 
 namespace EvnoVia
 {

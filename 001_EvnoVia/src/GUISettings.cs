@@ -7,7 +7,6 @@ using System.Globalization;
 #if WinFormDebug
 #endif
 
-using TcpipSettings;
 
 namespace EvnoVia
 {
