@@ -499,8 +499,44 @@ namespace EvnoVia
         private string[] m_UDF15 = { String.Empty, String.Empty, String.Empty, String.Empty};
         private string[] m_UDF16 = { String.Empty, String.Empty, String.Empty, String.Empty};
 
+        /// <summary>
+        /// Holder of the waveform data read from the instrument; the PW6001 part reads none yet.
+        /// </summary>
+        protected class WAVE_DATA_NATIVE
+        {
+        }
+
         protected WAVE_DATA_NATIVE m_WaveDataNative;
         private List<string> ExecQueryCommandStringList = new List<string>(){":FILE:EXIST?", ":FILE:FOLD? ", ":FILE:FILE? ", ":FILE:SIZE? ", ":FILE:DEL ", ":FILE:PICK? "};
+
+        /// <summary>
+        /// One measurement item of m_MeasItems tied to its place in the CSV save commands
+        /// (the ';'-separated ":DATA:ITEM..." list of the CSV save setting).
+        /// </summary>
+        public struct MEAS_ITEM_CSV_ITEM_CONV
+        {
+            public int group;
+            public int item_no;
+            /// <summary>0: the channel values, 1: the sum values</summary>
+            public int type;
+            /// <summary>index of the CSV save command (0 = :DATA:ITEM:NORM ... 23 = :DATA:ITEM:HARM:LIST)</summary>
+            public int cmd_no;
+            /// <summary>item position among the arguments of that command</summary>
+            public int arg_no;
+            public int ch_offset;
+            public int ch_num;
+
+            public MEAS_ITEM_CSV_ITEM_CONV(int _grp, int _item_no, int _type, int _cmd_no, int _arg_no, int _ch_offset, int _ch_num)
+            {
+                group = _grp;
+                item_no = _item_no;
+                type = _type;
+                cmd_no = _cmd_no;
+                arg_no = _arg_no;
+                ch_offset = _ch_offset;
+                ch_num = _ch_num;
+            }
+        }
 
         public MEAS_ITEM_CSV_ITEM_CONV[] m_MeasItemCsvItem_ConvList;
 
