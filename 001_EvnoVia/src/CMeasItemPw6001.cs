@@ -125,6 +125,21 @@ namespace EvnoVia
             CH_ATTR_ITEM1234 = CH_ATTR_ITEM1 | CH_ATTR_ITEM2 | CH_ATTR_ITEM3 | CH_ATTR_ITEM4,
             CH_ATTR_CHABCD = CH_ATTR_CHA | CH_ATTR_CHB | CH_ATTR_CHC | CH_ATTR_CHD,
             CH_ATTR_MOTOR12 = CH_ATTR_MOTOR1 | CH_ATTR_MOTOR2,
+            /// <summary>
+            /// Items measured on every channel and on every sum (12 channels).
+            /// </summary>
+            CH_ATTR_CH123456_SUM = CH_ATTR_CH123456 | CH_ATTR_CHSumCHALL,
+
+            /// <summary>
+            /// Channel-count groups, in the order the constructor counts channels: CH_TYPE6 the
+            /// sums (12), CH_TYPE3 the motors (2), CH_TYPE1 the items (4), SENSOR chA to chD (4),
+            /// INSTRUMENT an item with no channel (1).
+            /// </summary>
+            CH_TYPE6 = CH_ATTR_CHSumCHALL,
+            CH_TYPE3 = CH_ATTR_MOTOR12,
+            CH_TYPE1 = CH_ATTR_ITEM1234,
+            SENSOR = CH_ATTR_CHABCD,
+            INSTRUMENT = CH_ATTR_NONE,
 
             /// <summary>
             /// Bit 31 marks an item with no channel. IsEnable reports it only at index 0, and only

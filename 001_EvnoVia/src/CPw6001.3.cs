@@ -312,7 +312,7 @@ namespace EvnoVia
                INTEGMODE[] integs = null;
                WIRING wiring = WIRING.NONE;
                EXTMODE ext = EXTMODE.SINGLE;
-               EXTEXIST existExt = EXTEXIST.EXTEXIST_N;
+               EXTEXIST existExt = EXTEXIST.EXTEXIST_OFF;
                DUALSENSOR dualSensor = DUALSENSOR.DUALSENSOR_OFF;
                int iValidChnum = 0;
 
@@ -621,7 +621,7 @@ namespace EvnoVia
                {
                     // With no adapter, every external-sensor bit is cleared (0x30000000 and
                     // 0x0F000000).
-                    if (existExt == EXTEXIST.EXTEXIST_N)
+                    if (existExt == EXTEXIST.EXTEXIST_OFF)
                     {
                          // 外部センサ測定アイテムの除去
                          chbitAttr = chbitAttr & ((uint)0xffffffff ^ ((uint)0x30000000));
@@ -942,7 +942,7 @@ namespace EvnoVia
                int unitnum = 0;
                WIRING wiring = WIRING.NONE;
                EXTMODE ext = EXTMODE.SINGLE;
-               EXTEXIST existext = EXTEXIST.EXTEXIST_N;
+               EXTEXIST existext = EXTEXIST.EXTEXIST_OFF;
                int iunitchk = 0;
                string struchk = string.Empty;
                string strextchk = string.Empty;
@@ -1149,7 +1149,7 @@ namespace EvnoVia
                {
                     // PM1 requires an adapter in SINGLE or DUAL mode. PM2 requires DUAL mode, and
                     // this expression does not check adapter presence for it.
-                    if ((existext == EXTEXIST.EXTEXIST_Y && strextchk == "1" && (ext == EXTMODE.SINGLE || ext == EXTMODE.DUAL)) ||
+                    if ((existext == EXTEXIST.EXTEXIST_ON && strextchk == "1" && (ext == EXTMODE.SINGLE || ext == EXTMODE.DUAL)) ||
                         (strextchk == "2" && ext == EXTMODE.DUAL))
                     {
                     }

@@ -32,7 +32,21 @@ namespace EvnoVia
             SYNC,
             SW,
             MANUAL,
-            OUT
+            OUT,
+            /// <summary>
+            /// Operation modes of the external inputs (":EXT:MODE" SINGLE/DUAL/IND).
+            /// </summary>
+            SINGLE,
+            DUAL,
+            IND
+        }
+
+        /// <summary>
+        /// Index of m_SettingItems that holds the external (motor) input settings.
+        /// </summary>
+        public enum EXTERNAL_ITEM_INDEX
+        {
+            EXTERNAL_SETTINGS = 4,
         }
 
         public enum EXTEXIST
@@ -379,7 +393,7 @@ namespace EvnoVia
 
                 if (m_CommSetting.if_type == "GPIB" && (m_IdnData.FarmVersion == "V1.02"))
                 {
-                    if ((m_SyncControl != CSyncSettingControl.SYNC_CONTROL.OFF) && (m_SyncStatus == SYNC_STAT.SYNC_STAT_Y))
+                    if ((m_SyncControl != SYNC_CONT.OFF) && (m_SyncStatus == SYNC_STAT.SYNC_STAT_Y))
                     {
                         // With GPIB on firmware V1.02, a pause follows every command so the next
                         // command is not sent too early. The pause is 100 ms while sync control is

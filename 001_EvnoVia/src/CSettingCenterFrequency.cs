@@ -137,7 +137,7 @@ namespace EvnoVia
 					// DUAL mode allows it.
 					if (this.m_QueryString.ToUpper().Trim() == ":EXT1:FREQ:RANG")//Word Comparison CenterFrequency
 					{
-							min_single_range = (string)((ComboBox)((CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTA:FREQ", -1)).GetSettingControl(0)).SelectedValue;
+							min_single_range = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXTA:FREQ", -1)).GetSettingControl(0)).SelectedValue;
 							if (nSingleDualSetting == "SINGLE" && min_single_range == "ON" || nSingleDualSetting == "DUAL" && min_single_range == "ON")
 							{
 								command_bState = control_enable_req;
@@ -160,7 +160,7 @@ namespace EvnoVia
 					{
 							// The second center frequency is used only in DUAL mode with the EXTB
 							// frequency switch ON.
-							min_dual_range = (string)((ComboBox)((CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTB:FREQ", -1)).GetSettingControl(0)).SelectedValue;
+							min_dual_range = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXTB:FREQ", -1)).GetSettingControl(0)).SelectedValue;
 							if (nSingleDualSetting == "DUAL" && min_dual_range == "ON")
 							{
 								command_bState = control_enable_req;

@@ -56,8 +56,8 @@ namespace EvnoVia
                         extinModecombo.DataSource = null;
                         extinModecombo.Items.Clear();
 
-                        string EXTA = (string)((ComboBox)((CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTA:FREQ")).GetSettingControl(0, 0)).SelectedValue;
-                        string EXTB = (string)((ComboBox)((CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTB:FREQ")).GetSettingControl(0, 0)).SelectedValue;
+                        string EXTA = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXTA:FREQ")).GetSettingControl(0, 0)).SelectedValue;
+                        string EXTB = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXTB:FREQ")).GetSettingControl(0, 0)).SelectedValue;
                         // Each combination of EXTA and EXTB gets its own one-entry label; every
                         // case other than the three named ones, including ON/ON, shows the last
                         // label.

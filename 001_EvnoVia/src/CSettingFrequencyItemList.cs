@@ -52,7 +52,7 @@ namespace EvnoVia
                     //表示先処理
                     if (m_QueryString.ToUpper().Trim() == ":EXTA:FREQ")
                     {
-                        ListItem = (CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTA:FREQ");
+                        ListItem = (CSettingListItem)pw6001.SearchSettingItem(":EXTA:FREQ");
                         cb = (ComboBox)ListItem.GetSettingControl(ich, 0);
                         setting_list = null;
 
@@ -102,7 +102,7 @@ namespace EvnoVia
                     }
                     else if (m_QueryString.ToUpper().Trim() == ":EXTB:FREQ")
                     {
-                        ListItem = (CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTB:FREQ");
+                        ListItem = (CSettingListItem)pw6001.SearchSettingItem(":EXTB:FREQ");
                         cb = (ComboBox)ListItem.GetSettingControl(ich, 0);
                         setting_list = null;
 
@@ -208,11 +208,11 @@ namespace EvnoVia
                     // leaves the unit as it is.
                     if (m_iitemNo == 4)
                     {
-                        val = (string)((ComboBox)((CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTA:FREQ")).GetSettingControl(0, 0)).SelectedValue;
+                        val = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXTA:FREQ")).GetSettingControl(0, 0)).SelectedValue;
                     }
                     else if (m_iitemNo == 5)
                     {
-                        val = (string)((ComboBox)((CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTB:FREQ")).GetSettingControl(0, 0)).SelectedValue;
+                        val = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXTB:FREQ")).GetSettingControl(0, 0)).SelectedValue;
                     }
                     if (val == "OFF")
                     {

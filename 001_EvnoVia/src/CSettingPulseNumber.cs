@@ -96,7 +96,7 @@ namespace EvnoVia
 						{
 							string single_method = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXT:PATT", -1)).GetSettingControl(0)).SelectedValue;
 
-							string extb_frequency = (string)((ComboBox)((CSettingListItem)pw6001.SearchExternalinComplexSettingItem(":EXTB:FREQ", -1)).GetSettingControl(0)).SelectedValue;
+							string extb_frequency = (string)((ComboBox)((CSettingListItem)pw6001.SearchSettingItem(":EXTB:FREQ", -1)).GetSettingControl(0)).SelectedValue;
 
 							if ((single_method == "TSOO") && (extb_frequency != "ON"))
 							{

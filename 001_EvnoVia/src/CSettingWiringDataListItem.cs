@@ -65,7 +65,7 @@ namespace EvnoVia
 
                         ArrayList ary = null;
 
-                        if (wiringMode == CPw6001.WIRING.TYPE1_1P3W3P3W2M_1P2W_1P2W_1P2W_1P2W)
+                        if (wiringMode == CPw6001.WIRING.TYPE1_1P2W_1P2W_1P2W_1P2W_1P2W_1P2W)
                         {
                             ary = new ArrayList() { new CSettingValue("1P2W", "    1P2W") };
                         }
