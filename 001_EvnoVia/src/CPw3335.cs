@@ -1216,9 +1216,9 @@ namespace EvnoVia
                     IEC62301Data.m_PowerSourceData.m_ThdU.SetMeasValueString(results[i++], ch_no, 0);      // DISTORTION U
                     IEC62301Data.m_PowerSourceData.m_ThdU.SetMeasValueString(results[i++], ch_no, 1);      // DISTORTION U max
                     IEC62301Data.m_PowerSourceData.m_ThdU.SetMeasValueString(results[i++], ch_no, 2);      // DISTORTION U min
-                    IEC62301Data.m_TestTargetData.m_Wh.SetMeasValueString(results[i++], ch_no);            // WH
-                    IEC62301Data.m_TestTargetData.m_IntegTime.SetMeasValueString(results[i++], ch_no);     // TIME
-                    IEC62301Data.m_UncertaintyData.m_Mcr.SetMeasValueString(results[i++], ch_no);          // MCR
+                    IEC62301Data.m_TestTargetData.m_Wh.SetMeasValueString(results[i++], ch_no, 0);            // WH
+                    IEC62301Data.m_TestTargetData.m_IntegTime.SetMeasValueString(results[i++], ch_no, 0);     // TIME
+                    IEC62301Data.m_UncertaintyData.m_Mcr.SetMeasValueString(results[i++], ch_no, 0);          // MCR
 
                     // The last two fields are the voltage and current ranges requested by URANGE1
                     // and IRANGE1. They feed the pseudo limit-power value below.

@@ -138,8 +138,8 @@ namespace PW_PowerMeasurementSoftware
                         m_MeasurementService.MeasureEndTime = DateTime.MaxValue.Ticks / TimeSpan.TicksPerMillisecond;
                         m_MeasurementService.PastTimemSec = 0;
 
-                        target.SetIntegState(CCommTarget.INTEG_STATE.INTEG_START, true);
-                        target.SetIntegState(CCommTarget.INTEG_STATE.INTEG_OFF, false);
+                        target.SetIntegState(CCommTarget.INTEG_STATE.RESET, true);
+                        target.SetIntegState(CCommTarget.INTEG_STATE.START, false);
 
                         UncertaintyDataUserInput ud = new UncertaintyDataUserInput();
 
@@ -412,7 +412,7 @@ namespace PW_PowerMeasurementSoftware
             CCommTarget target = this.m_CommSaveTargets.GetTarget(target_number);
             if (target != null)
             {
-                if (target.m_Status == CCommTarget.COMM_ERR)
+                if (target.m_Status == CCommTarget.STATUS.ERROR)
                 {
                     m_MeasurementService.Change_STS_MEASUREMENT(STS_EXAMINATION.COMMERROR);
 
@@ -439,7 +439,7 @@ namespace PW_PowerMeasurementSoftware
 
                     return;
                 }
-                target.UpdateMeasValueForIec62301(IEC62301MEAS_DATA_PATTERN.IEC62301AB_TYPE, 1);
+                target.UpdateMeasValueForIec62301(IEC62301MEAS_DATA_PATTERN.NORMAL, 1);
                 #region 処理時間計測用START　電力計データ取得処理終了
                 DateTime et_updatemeasvalue = DateTime.Now;
                 #endregion
