@@ -721,12 +721,12 @@ namespace PW_PowerMeasurementSoftware
                     
                     this.m_ReqCommStop = true;
 
-                    //STANDBYに戻るまで待つ
+                    //STOPになるまで待つ
                     do
                     {
                         System.Threading.Thread.Sleep(PW_PowerMeasurementSoftware.DISP_UPDATE_PERIOD);
                         Application.DoEvents();
-                    } while (this.m_DataReceive != STS_DATA_RCV.STANDBY);
+                    } while (this.m_DataReceive != STS_DATA_RCV.STOP);
                     
                     if (this.m_DataReceiveThread != null)
                     {
@@ -786,7 +786,7 @@ namespace PW_PowerMeasurementSoftware
 
         public void StartTimer()
         {
-            if (m_DispUpdateTimer == null)
+            if (m_DispUpdateTimer != null)
             {
                 m_DispUpdateTimer.Enabled = true;
             }
@@ -794,7 +794,7 @@ namespace PW_PowerMeasurementSoftware
 
         public void StopTimer()
         {
-            if (m_DispUpdateTimer == null)
+            if (m_DispUpdateTimer != null)
             {
                 m_DispUpdateTimer.Enabled = false;
             }

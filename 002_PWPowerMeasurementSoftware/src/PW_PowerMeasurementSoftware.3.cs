@@ -80,6 +80,22 @@ namespace PW_PowerMeasurementSoftware
         }
 
         /// <summary>
+        /// 閉じるボタン：終了処理の後にメイン画面を閉じる
+        /// </summary>
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            CloseProc();
+            this.Close();
+        }
+
+        /// <summary>
+        /// デザイナのタイマーイベント（タイマーは有効にされない）
+        /// </summary>
+        private void m_Timer_Tick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
         /// タイマーイベント
         /// </summary>
         /// <param name="sender"></param>

@@ -21,36 +21,6 @@ namespace PW_PowerMeasurementSoftware
 {
     public partial class PW_PowerMeasurementSoftware : System.Windows.Forms.Form
     {
-        #region  [フィールド変数宣言]
-        
-        //計測対象仕様表示フォーム
-        private global::PW_PowerMeasurementSoftware.Presentation.MeasureTarget m_frmMeasureTarget = null;
-
-        //判定条件設定フォーム
-        private global::PW_PowerMeasurementSoftware.Presentation.StopFactorValue m_frmStopFactorValue = null;
-
-        //初期設定オブジェクト
-        private UserCustomizeSetting m_UserCustomSetting = null;
-
-        //計測サービスオブジェクト
-        private MeasurementService m_MeasurementService = null;
-
-        //PDF出力サービスオブジェクト
-        private PDFOutputService m_PDFOutputService = null;
-
-        //CSV出力サービスオブジェクト
-        private CSVOutputService m_CSVOutputService = null;
-
-        private Boolean bflag = false;
-        private float m_ProgressBtn_value;
-        private bool m_UpdateMeasValue;
-        private EvnoVia.CCommTargets m_CommSaveTargets;
-        /// <summary>
-        /// すべて保存が呼ばれた記録
-        /// </summary>
-        private bool m_IsSaveAllFileCollect;
-        #endregion
-
         #region  [イベント定義]
 
         private void chk_numUDMeasTimeLimitValue_Upper_Message(object sender, EventArgs e)

@@ -32,14 +32,6 @@ namespace PW_PowerMeasurementSoftware
         private delegate void MyDelegateSetDisplay();
         private delegate void UpdateCurrentRangeDelegate(CSettingValue setting_value);
 
-        private enum STS_DATA_RCV : int
-        {
-            NEED_REBOOT = -2,
-            ERR = -1,
-            STOP = 0,
-            START = 1,
-        }
-
         #region Windows フォーム デザイナーで生成されたコード
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();

@@ -393,7 +393,7 @@ namespace PW_PowerMeasurementSoftware
                 {
                     Application.DoEvents();
 
-                } while (m_DataReceive != PW_PowerMeasurementSoftware.STS_DATA_RCV.STOP);
+                } while (m_DataReceive == PW_PowerMeasurementSoftware.STS_DATA_RCV.START);
 
                 // データ受信スレッドのインスタンス破棄（生成後にIsBackgroudを切り替えると例外が発生する）
                 if (m_DataReceiveThread != null)
