@@ -550,6 +550,7 @@ namespace EvnoVia
         [System.Xml.Serialization.XmlIgnore]
         public const int RECV_BUFF_SIZE = 256 * 1024;
 
+        [System.Xml.Serialization.XmlIgnore]
         public InstWave m_InstWave;
 
         protected int m_SpecialMode = 0;
@@ -571,6 +572,7 @@ namespace EvnoVia
         }
 
         public CCommTarget.IEC62301 m_IEC62301 = new CCommTarget.IEC62301();
+        [System.Xml.Serialization.XmlIgnore]
         public InstWave m_InstWaveforCSVOut;
 
         protected CSettingBinaryFileData m_binaryFileData;

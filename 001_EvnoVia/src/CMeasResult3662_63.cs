@@ -228,9 +228,9 @@ namespace EvnoVia {
 	public class CMeasItemPw333xInstMaxMin : CMeasItemPw333x {
 		public enum DATA_TYPE : uint {
 			NONE = 0,
-			INST = (1 << CMeasItem.TDU_INST),
-			MAX = (1 << CMeasItem.TDU_MAX),
-			MIN = (1 << CMeasItem.TDU_MIN),
+			INST = (1 << DATA_INST),
+			MAX = (1 << DATA_MAX),
+			MIN = (1 << DATA_MIN),
 			INST_MAX = (INST | MAX),
 			INST_MAX_MIN = (INST | MAX | MIN)
 		}
@@ -285,13 +285,13 @@ namespace EvnoVia {
 
 			if (purpose == MEAS_ITEM_TYPE_PURPOSE.COMMAND) {
 				switch (data_type) {
-					case TDU_INST:
+					case DATA_INST:
 						data_string = "INST";
 						break;
-					case TDU_MAX:
+					case DATA_MAX:
 						data_string = "MAX";
 						break;
-					case TDU_MIN:
+					case DATA_MIN:
 						data_string = "MIN";
 						break;
 					default:
@@ -301,13 +301,13 @@ namespace EvnoVia {
 			}
 			else {
 				switch (data_type) {
-					case TDU_INST:
+					case DATA_INST:
 						data_string = EvnoVia.Properties.Resources.STR_DATA_TYPE_INST;
 						break;
-					case TDU_MAX:
+					case DATA_MAX:
 						data_string = EvnoVia.Properties.Resources.STR_DATA_TYPE_MAX;
 						break;
-					case TDU_MIN:
+					case DATA_MIN:
 						data_string = EvnoVia.Properties.Resources.STR_DATA_TYPE_MIN;
 						break;
 					default:

@@ -3310,6 +3310,15 @@ namespace EvnoVia
 
 
 
+        /// <summary>
+        /// 波形チャートの行 (m_InstWave.m_ChartElements)
+        /// </summary>
+        protected enum ITEM_TYPE
+        {
+            VOLTAGE = (int)InstWave.WAVE_TYPE_INDEX.Volt,
+            CURRENT = (int)InstWave.WAVE_TYPE_INDEX.Current,
+        }
+
         public enum ITEM_GRP_PW333x
         {
             U = 0,

@@ -9,6 +9,13 @@ namespace EvnoVia
     public delegate void FieldChangedHandler(object sender, FieldChangedEventArgs e);
 
     /// <summary>
+    /// FieldChangedHandlerの引数
+    /// </summary>
+    public class FieldChangedEventArgs : EventArgs
+    {
+    }
+
+    /// <summary>
     /// 通信インターフェース
     /// </summary>
     public interface IComm
