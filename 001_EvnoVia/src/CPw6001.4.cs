@@ -99,7 +99,7 @@ namespace EvnoVia
                                       Properties.Resources.STR_WIRING_DATA, // 結線方式
                                       ":WIR{0}"                          , // 結線取得通信コメント :WIR{0}
                                       ":WIRING{0}"                      ,// 結線設定通信コメント :WIRING{0}
-                                      CreateDispComboboxListItemMenu( ), // リストボックスリストアイテム
+                                      CSettingWiringDataListItem.CreateDispComboboxListItemMenu( ), // リストボックスリストアイテム
                                       "1P2W"                              ,// デフォルトアイテム
                                       ls_wiringch                         ,// インデックス文字列配列
                                       CSettingItem.ATTRIUTE.CH_DATA        ,
@@ -1157,14 +1157,14 @@ namespace EvnoVia
 
                 new CSettingLabelItem( null , new string[] { " "} , null, CSettingItem.ATTRIUTE.NONE),
                 // D/A1, D/A13
-                new CSettingDAoutWaveComplexItem( "D/A1", new CSettingItem[] {
+                new CSettingComplexItem( "D/A1", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A1", null,null,"U1",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A1",null,null,
+												new CSettingContextMenuItem("D/A1",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A13" , new string[] { "D/A13"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A13",":AOUT:ITEM",":AOUT:ITEM",
+												new CSettingContextMenuItem("D/A13",":AOUT:ITEM",":AOUT:ITEM",
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1172,14 +1172,14 @@ namespace EvnoVia
                                          CSettingItem.ATTRIUTE.NONE),
 
                 // D/A2, D/A14
-                new CSettingDAoutWaveComplexItem( "D/A2", new CSettingItem[] {
+                new CSettingComplexItem( "D/A2", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A2", null,null,"I1",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A2",null,null,
+												new CSettingContextMenuItem("D/A2",null,null,
 												   new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A14" , new string[] { "D/A14"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A14",null,null,
+												new CSettingContextMenuItem("D/A14",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1187,14 +1187,14 @@ namespace EvnoVia
                                          CSettingItem.ATTRIUTE.NONE),
 
                 // D/A3, D/A15
-                new CSettingDAoutWaveComplexItem( "D/A3", new CSettingItem[] {
+                new CSettingComplexItem( "D/A3", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A3", null,null,"U2",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A3",null,null,
+												new CSettingContextMenuItem("D/A3",null,null,
 												  new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A15" , new string[] { "D/A15"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A15",null,null,
+												new CSettingContextMenuItem("D/A15",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1202,14 +1202,14 @@ namespace EvnoVia
                                          CSettingItem.ATTRIUTE.NONE),
 
                 // D/A4, D/A16
-                new CSettingDAoutWaveComplexItem( "D/A4", new CSettingItem[] {
+                new CSettingComplexItem( "D/A4", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A4", null,null,"I2",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A4",null,null,
+												new CSettingContextMenuItem("D/A4",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A16" , new string[] { "D/A16"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A16",null,null,
+												new CSettingContextMenuItem("D/A16",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1217,14 +1217,14 @@ namespace EvnoVia
                                          CSettingItem.ATTRIUTE.NONE),
 
                 // D/A5, D/A17
-                new CSettingDAoutWaveComplexItem( "D/A5", new CSettingItem[] {
+                new CSettingComplexItem( "D/A5", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A5", null,null,"U3",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A5",null,null,
+												new CSettingContextMenuItem("D/A5",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A17" , new string[] { "D/A17"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A17",null,null,
+												new CSettingContextMenuItem("D/A17",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1232,14 +1232,14 @@ namespace EvnoVia
                                          CSettingItem.ATTRIUTE.NONE),
 
                 // D/A6, D/A18
-                new CSettingDAoutWaveComplexItem( "D/A6", new CSettingItem[] {
+                new CSettingComplexItem( "D/A6", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A6", null,null,"I3",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A6",null,null,
+												new CSettingContextMenuItem("D/A6",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A18" , new string[] { "D/A18"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A18",null,null,
+												new CSettingContextMenuItem("D/A18",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1247,14 +1247,14 @@ namespace EvnoVia
                                          CSettingItem.ATTRIUTE.NONE),
 
                 // D/A7, D/A19
-                new CSettingDAoutWaveComplexItem( "D/A7", new CSettingItem[] {
+                new CSettingComplexItem( "D/A7", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A7", null,null,"U4",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A7",null,null,
+												new CSettingContextMenuItem("D/A7",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A19" , new string[] { "D/A19"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A19",null,null,
+												new CSettingContextMenuItem("D/A19",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1262,14 +1262,14 @@ namespace EvnoVia
                                          CSettingItem.ATTRIUTE.NONE),
 
                 // D/A8, D/A20
-                new CSettingDAoutWaveComplexItem( "D/A8", new CSettingItem[] {
+                new CSettingComplexItem( "D/A8", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A8", null,null,"I4",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A8",null,null,
+												new CSettingContextMenuItem("D/A8",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
                                                                 new CSettingLabelItem( "D/A20" , new string[] { "D/A20"} , stDefaultStyle, CSettingItem.ATTRIUTE.NONE),
-												new CSettingDAoutContextMenuItem("D/A20",null,null,
+												new CSettingContextMenuItem("D/A20",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE)
@@ -1278,9 +1278,9 @@ namespace EvnoVia
 
 
                 // D/A9 ~D/A12
-                new CSettingDAoutWaveComplexItem( "D/A9", new CSettingItem[] {
+                new CSettingComplexItem( "D/A9", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A9", null,null,"U5",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A9",null,null,
+												new CSettingContextMenuItem("D/A9",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
@@ -1289,9 +1289,9 @@ namespace EvnoVia
                                                                             },
                                          CSettingItem.ATTRIUTE.NONE),
 
-                new CSettingDAoutWaveComplexItem( "D/A10", new CSettingItem[] {
+                new CSettingComplexItem( "D/A10", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A10", null,null,"I5",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A10",null,null,
+												new CSettingContextMenuItem("D/A10",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
@@ -1300,9 +1300,9 @@ namespace EvnoVia
                                                                             },
                                          CSettingItem.ATTRIUTE.NONE),
 
-                new CSettingDAoutWaveComplexItem( "D/A11", new CSettingItem[] {
+                new CSettingComplexItem( "D/A11", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A11", null,null,"U6",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A11",null,null,
+												new CSettingContextMenuItem("D/A11",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),
@@ -1311,9 +1311,9 @@ namespace EvnoVia
                                                                             },
                                          CSettingItem.ATTRIUTE.NONE),
 
-                new CSettingDAoutWaveComplexItem( "D/A12", new CSettingItem[] {
+                new CSettingComplexItem( "D/A12", new CSettingItem[] {
                                                                 new CSettingDispTextBox("D/A12", null,null,"I6",null,CSettingItem.ATTRIUTE.DISP_ONLY), // e.g.
-												new CSettingDAoutContextMenuItem("D/A12",null,null,
+												new CSettingContextMenuItem("D/A12",null,null,
 												    new ContextMenuStripForDispItemSel[]{CreateDaItemMenu()},
                                                     "Urms1",
 													CSettingItem.ATTRIUTE.NONE),

@@ -61,7 +61,7 @@ namespace EvnoVia
                     m_CommTarget.GetPWSettings(); //Verup113:測定項目テーブル＆出力設定設定値更新
 
                     //メニューを作り直してボタンにセットする
-                    menu = (m_CommTarget as CPw6001).ReCreateUDFItemMenu(); //雛型だと、プルダウンリストでリストを選択した時に前の内容が残って'n'個に増え続けるので、
+                    menu = (m_CommTarget as CPw6001).ReCreateDaItemMenu(); //雛型だと、プルダウンリストでリストを選択した時に前の内容が残って'n'個に増え続けるので、
                     // The rebuilt menu replaces the one from construction, so its item handlers
                     // have to be registered again on the new instance.
                     btn.ContextMenuStrip = menu;

@@ -178,13 +178,8 @@ namespace EvnoVia
             return base.UpdateControl(control_enable_req, ch_enables, pre_setting_enables);
         }
 
-        private ArrayList CreateDispComboboxListItemMenu()
+        internal static ArrayList CreateDispComboboxListItemMenu()
         {
-            if ((CPw6001)m_CommTarget == null)
-            {
-                return null;
-            }
-
             return (new ArrayList() { new CSettingValue("1P2W", "    1P2W")
                                     , new CSettingValue("1P3W", "    1P3W")
                                     , new CSettingValue("3P3W2M", "    3P3W2M")

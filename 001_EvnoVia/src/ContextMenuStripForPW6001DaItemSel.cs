@@ -46,7 +46,7 @@ namespace EvnoVia
                         int free_item_num = type_item.DropDownItems.Count;
                         int item_no = item_info.item_no;
                         // The cast assumes m_CommTarget is a CPw6001.
-                        CMeasItemPw6001 meas_item = (CMeasItemPw6001)(m_CommTarget as CPw6001).GetMeasItem_Pw6001(grp, item_no);
+                        CMeasItemPw6001 meas_item = (CMeasItemPw6001)(m_CommTarget as CPw6001).GetMeasItem(grp, item_no);
                         if (meas_item != null)
                         {
                             if (free_item_num >= 1)
@@ -136,7 +136,7 @@ namespace EvnoVia
                         int free_item_num = type_item.DropDownItems.Count;
 
                         //無効なメジャリング項目にはクリックイベントハンドラを登録しない
-                        CMeasItemPw6001 meas_item = (CMeasItemPw6001)(m_CommTarget as CPw6001).GetMeasItem_Pw6001(grp, j);
+                        CMeasItemPw6001 meas_item = (CMeasItemPw6001)(m_CommTarget as CPw6001).GetMeasItem(grp, j);
                         // When the lookup returns null, no handler is attached, so clicking that
                         // entry does nothing.
                         if (meas_item != null)
@@ -217,6 +217,17 @@ namespace EvnoVia
         public string m_InfoString = string.Empty;
 
         /// <summary>
+        /// Data type numbers of an item (INST, MAX, MIN as in CMeasItemPw6001InstMaxMin, then AVG).
+        /// </summary>
+        private enum eTYPE
+        {
+            INST,
+            MAX,
+            MIN,
+            AVG,
+        }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="text"></param>
@@ -245,13 +256,13 @@ namespace EvnoVia
             {
                 //設定値の生成
                 CDispSetting.MEAS_ITEM_LIST_ELEMENT_FOR_CSVSETTING item_info = m_MeasItemInfoCSVSetting[0];
-                CMeasItemPw6001 meas_item = (CMeasItemPw6001)(target as CPw6001).GetMeasItem_Pw6001(item_info);
+                CMeasItemPw6001 meas_item = (CMeasItemPw6001)(target as CPw6001).GetMeasItem(item_info.group, item_info.item_no);
                 if (meas_item != null)
                 {
                     bool with_q_mark = true;
                     // The channel part is added only when the item declares a channel attribute.
                     // Otherwise it is empty.
-                    string ch_string = (meas_item.m_ChExistAttr != (uint)eCH_EXIST_ATTRIBUTE.NONE) ?
+                    string ch_string = (meas_item.m_ChExistAttr != (uint)CH_ATTR.CH_ATTR_NONE) ?
                         (target as CPw6001).GetMeasItemChLabel(meas_item, item_info.ch, with_q_mark)
                         : string.Empty; //製品のグループには定義されているが、無効なCh設定値の場合には必ずNONE属性となっている                               
 
@@ -272,7 +283,8 @@ namespace EvnoVia
                     MEAS_ITEM_TYPE_PURPOSE purpose = MEAS_ITEM_TYPE_PURPOSE.DISP_SELECT; //出力設定の場合と処理共通
                     // This is true only when the type equals AVG.
                     bool is_type_auto_but_avg = type == (int)eTYPE.AVG;
-                    label = (target as CPw6001).GetMeasItemLabel_Pw6001(item_info, bWithParameter, postfix_str, purpose, is_type_auto_but_avg);
+                    label = (target as CPw6001).GetMeasItemLabel(new CDispSetting.MEAS_ITEM_LIST_ELEMENT(item_info.target_no, item_info.group, item_info.item_no, item_info.ch, item_info.type, item_info.da_type, item_info.ord),
+                        bWithParameter, postfix_str, purpose, is_type_auto_but_avg);
 
                     //ユーザー定義関数の場合には、表示ラベルにチャネル文字列を付加する
                     if (meas_item.m_DispLabel.Contains("UDF"))
