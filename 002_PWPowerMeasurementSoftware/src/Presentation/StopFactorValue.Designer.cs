@@ -219,7 +219,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
-            this.tableLayoutPanel1.Controls.Add(this.lblNextCheckTime_Cond1, 0, 26);
+            this.tableLayoutPanel1.Controls.Add(this.lblNextCheckTime_Cond1, 1, 26);
             this.tableLayoutPanel1.Controls.Add(this.lblPowerAverage_UpperLimit_Cond4, 4, 23);
             this.tableLayoutPanel1.Controls.Add(this.lblPowerAverage_UpperLimit_Cond5, 5, 23);
             this.tableLayoutPanel1.Controls.Add(this.lblPowerAverage_UpperLimit_Cond2, 2, 23);
