@@ -67,7 +67,7 @@ namespace PW_PowerMeasurementSoftware
 			this.chkStandardName.Location = new System.Drawing.Point(12, 152);
 			this.chkStandardName.Name = "chkStandardName";
 			this.chkStandardName.Size = new System.Drawing.Size(260, 20);
-			this.chkStandardName.Text = Resources.STR_PDF_STANDARD_NAME_IEC62301;
+			this.chkStandardName.Text = "PDF title + " + Resources.STR_PDF_STANDARD_NAME_IEC62301;
 			this.chkStandardName.UseVisualStyleBackColor = true;
 			// 
 			// btnOK
