@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO.Ports;
 using EvnoVia;
-using PW_PowerMeasurementSoftware.Service.View;
 using PW_PowerMeasurementSoftware.Service.Logic;
 using PW_PowerMeasurementSoftware.Entity.Enum;
 using PW_PowerMeasurementSoftware.Entity;

@@ -8,7 +8,7 @@ using PW_PowerMeasurementSoftware.Entity.Enum;
 using PW_PowerMeasurementSoftware.Entity.CONST;
 using PW_PowerMeasurementSoftware.Entity.Serialize;
 using PW_PowerMeasurementSoftware.Logger;
-using PW_PowerMeasurementSoftware.Logger.LogOperation;
+using static PW_PowerMeasurementSoftware.Logger.LogOperation;
 using PW_PowerMeasurementSoftware.Service.Logic;
 using PW_PowerMeasurementSoftware.Presentation;
 using EvnoVia;

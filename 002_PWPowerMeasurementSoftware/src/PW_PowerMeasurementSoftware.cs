@@ -555,7 +555,7 @@ namespace PW_PowerMeasurementSoftware
             ExaminationConditionSetting conditionSetting;
             if (File.Exists("ExaminationCondition.config"))
             {
-                conditionSetting = ExaminationConditionSetting.LoadFile();
+                conditionSetting = ExaminationConditionSetting.LoadFile("");
             }
             else
             {

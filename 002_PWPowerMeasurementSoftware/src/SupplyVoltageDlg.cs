@@ -36,7 +36,7 @@ namespace PW_PowerMeasurementSoftware
 		/// the Load and Shown handlers dereference it, so it must be set through the second
 		/// constructor.
 		/// </summary>
-		private PW_PowerMeasurementSoftware.Service.Logic.MeasurementService m_MeasurementService;
+		private global::PW_PowerMeasurementSoftware.Service.Logic.MeasurementService m_MeasurementService;
 		
 		protected override void Dispose(bool disposing)
 		{
@@ -171,7 +171,7 @@ namespace PW_PowerMeasurementSoftware
 		/// Use this overload for a dialog that will be shown, since the parameterless one leaves
 		/// m_MeasurementService unset.
 		/// </summary>
-		public SupplyVoltageDlg(PW_PowerMeasurementSoftware.Service.Logic.MeasurementService _MeasurementService)
+		public SupplyVoltageDlg(global::PW_PowerMeasurementSoftware.Service.Logic.MeasurementService _MeasurementService)
 		{
 			InitializeComponent();
 			this.m_MeasurementService = _MeasurementService;

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using EvnoVia;
 
 using PW_PowerMeasurementSoftware.Entity.Serialize;
-using PW_PowerMeasurementSoftware.Utility;
-using PW_PowerMeasurementSoftware.Common;
 
 using System.Xml.Serialization;
 

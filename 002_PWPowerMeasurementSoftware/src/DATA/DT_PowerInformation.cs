@@ -1,6 +1,5 @@
 using System;
 using PW_PowerMeasurementSoftware.Entity.Serialize;
-using PW_PowerMeasurementSoftware.Utility;
 
 namespace PW_PowerMeasurementSoftware.DATA
 {

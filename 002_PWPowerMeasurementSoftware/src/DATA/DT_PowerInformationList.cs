@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using PW_PowerMeasurementSoftware.Entity.Serialize;
-using PW_PowerMeasurementSoftware.Utility;
-using PW_PowerMeasurementSoftware.Common;
 
 namespace PW_PowerMeasurementSoftware.DATA
 {

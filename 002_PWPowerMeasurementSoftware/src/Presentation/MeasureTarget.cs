@@ -15,11 +15,8 @@ using System.Windows.Forms;
 using PW_PowerMeasurementSoftware;
 using PW_PowerMeasurementSoftware.Service.Logic;
 using PW_PowerMeasurementSoftware.Entity;
-using PW_PowerMeasurementSoftware.UserDefine.Control.ExtControl;
 using PW_PowerMeasurementSoftware.DATA;
-using PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst;
 using System.Windows.Forms.DataVisualization.Charting;
-using PW_PowerMeasurementSoftware.Utility.Math;
 using EvnoVia;
 using System.IO;
 using System.Diagnostics;
@@ -1240,9 +1237,9 @@ namespace PW_PowerMeasurementSoftware.Presentation
 			// show the newest values.
 			UpdateTargetInformation();
 
-			if (m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.WARMUP ||
-                m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASUREPROGRESS ||
-                m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASURE)
+			if (m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.WARMUP ||
+                m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASUREPROGRESS ||
+                m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASURE)
 			{
 				DispGraph();
 			}
@@ -1451,7 +1448,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                         #region GetUpdateGraphData();
                         //線形回帰の傾きは判定時間経過後に表示する。
                         if ( ( 0 == m_MeasurementService.m_ConditionSetting.Cond.MEASURE_END_PATTERN_TYPE ) && m_MeasurementService.m_ConditionSetting.Cond.SamplingMethod1_LR_Enabled &&
-                        ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_LR * 60 * 1000 ) )
+                        ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= global::PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_LR * 60 * 1000 ) )
                         {
                             // Overlays are cleared and rebuilt on each qualifying redraw, unlike
                             // the incrementally grown power series.
@@ -1504,7 +1501,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                         m_UpdateMeasValueProctime[2] = new TimeSpan( dati.Ticks - fr.Ticks - m_UpdateMeasValueProctime[1].Ticks - m_UpdateMeasValueProctime[0].Ticks );
                         //累加平均と測定データの±0.2％は判定時間経過後に表示する。
                         if ( ( 0 == m_MeasurementService.m_ConditionSetting.Cond.MEASURE_END_PATTERN_TYPE ) && m_MeasurementService.m_ConditionSetting.Cond.SamplingMethod2_CA_Enabled &&
-                             ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_CA * 60 * 1000 ) )
+                             ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= global::PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_CA * 60 * 1000 ) )
                         {
                             power_series_PowerAverage_Upper.Points.Clear();
                             power_series_PowerAverage_Upper.ChartType = SeriesChartType.FastLine;
@@ -1822,9 +1819,9 @@ namespace PW_PowerMeasurementSoftware.Presentation
                             string strPerformance = string.Empty;
                             // During a measurement the log line also gives the elapsed measurement
                             // time; otherwise it says "Before Measurement".
-                            if ( m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.WARMUP ||
-                                 m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASUREPROGRESS ||
-                                 m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASURE )
+                            if ( m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.WARMUP ||
+                                 m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASUREPROGRESS ||
+                                 m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASURE )
                             {
                                 strPerformance = string.Format( "試験対象情報DispGraph():[{0:D2}:{1:D2}:{2:D2}.{3:D3}]:ElapsTime[{4:D2}:{5:D2}:{6:D2}.{7:D3}]", (int)span.TotalHours, span.Minutes, span.Seconds, span.Milliseconds,
                                                                                    (int)m_MeasurementService.PastTime_Span.TotalHours, m_MeasurementService.PastTime_Span.Minutes, m_MeasurementService.PastTime_Span.Seconds, m_MeasurementService.PastTime_Span.Milliseconds );
@@ -1935,7 +1932,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                         #region GetUpdateGraphData();
                         //線形回帰の傾きは判定時間経過後に表示する。
                         if ( ( 0 == m_MeasurementService.m_ConditionSetting.Cond.MEASURE_END_PATTERN_TYPE ) && m_MeasurementService.m_ConditionSetting.Cond.SamplingMethod1_LR_Enabled &&
-                        ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_LR * 60 * 1000 ) )
+                        ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= global::PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_LR * 60 * 1000 ) )
                         {
                             power_series_Slope.Points.Clear();
                             power_series_Slope.ChartType = SeriesChartType.FastLine;
@@ -1970,7 +1967,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                         m_UpdateMeasValueProctime[2] = new TimeSpan( datiTemp3.Ticks - fr.Ticks - m_UpdateMeasValueProctime[1].Ticks - m_UpdateMeasValueProctime[0].Ticks );
                         //累加平均と測定データの±0.2％は判定時間経過後に表示する。
                         if ( ( 0 == m_MeasurementService.m_ConditionSetting.Cond.MEASURE_END_PATTERN_TYPE ) && m_MeasurementService.m_ConditionSetting.Cond.SamplingMethod2_CA_Enabled &&
-                             ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_CA * 60 * 1000 ) )
+                             ( m_MeasurementService.MeasurementInformationList.ExamPasttime >= global::PW_PowerMeasurementSoftware.Entity.CONST.MeasurementConst.Judgement.CONST_TOTALTIME.totaltime_CA * 60 * 1000 ) )
                         {
                             power_series_PowerAverage_Upper.Points.Clear();
                             power_series_PowerAverage_Upper.ChartType = SeriesChartType.FastLine;
@@ -2179,9 +2176,9 @@ namespace PW_PowerMeasurementSoftware.Presentation
                         {
                             Console.WriteLine( "試験対象情報DispGraph():[{0:D2}:{1:D2}:{2:D2}.{3:D3}]", (int)span.TotalHours, span.Minutes, span.Seconds, span.Milliseconds );
                             string strPerformance = string.Empty;
-                            if ( m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.WARMUP ||
-                                 m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASUREPROGRESS ||
-                                 m_MeasurementService.StatusExamination == PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASURE )
+                            if ( m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.WARMUP ||
+                                 m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASUREPROGRESS ||
+                                 m_MeasurementService.StatusExamination == global::PW_PowerMeasurementSoftware.Entity.Enum.EmMeasurement.STS_EXAMINATION.MEASURE )
                             {
                                 strPerformance = string.Format( "試験対象情報DispGraph():[{0:D2}:{1:D2}:{2:D2}.{3:D3}]:ElapsTime[{4:D2}:{5:D2}:{6:D2}.{7:D3}]", (int)span.TotalHours, span.Minutes, span.Seconds, span.Milliseconds,
                                                                                                     (int)m_MeasurementService.PastTime_Span.TotalHours, m_MeasurementService.PastTime_Span.Minutes, m_MeasurementService.PastTime_Span.Seconds, m_MeasurementService.PastTime_Span.Milliseconds );

@@ -425,7 +425,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
         /// InvokeRequired is true the refresh is sent through the form's message loop with a
         /// blocking Invoke, so the raising thread waits until the labels are written.
         /// </summary>
-        public void ServiceNotifyStopFactorValueUpdateEventHandler(Object sender, PW_PowerMeasurementSoftware.Entity.MeasurementEventArgs ea)
+        public void ServiceNotifyStopFactorValueUpdateEventHandler(Object sender, global::PW_PowerMeasurementSoftware.Entity.MeasurementEventArgs ea)
         {
             try
             {

@@ -35,7 +35,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
         /// </summary>
         public MeasDataForIEC62301 m_Iec62301Data;
 
-        public PW_PowerMeasurementSoftware.DATA.DT_ExamInformation m_ExamInformation;
+        public global::PW_PowerMeasurementSoftware.DATA.DT_ExamInformation m_ExamInformation;
 
         /// <summary>
         /// Set to true by the close button so that notifications arriving during the short hide
@@ -270,7 +270,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
             /////////////////測定値（Vrms）/////////////////
             dgvSupplyVoltage.Rows.Add();
             // Row header text comes from the resources, so the row labels can be localised.
-            dgvSupplyVoltage.Rows[0].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_VOLTAGE;
+            dgvSupplyVoltage.Rows[0].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_VOLTAGE;
 
             int iRowIndex = 0;
             //測定値
@@ -312,7 +312,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
 
             /////////////////測定値（Hz）/////////////////
             dgvSupplyVoltage.Rows.Add();
-            dgvSupplyVoltage.Rows[1].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_FREQUENCY;
+            dgvSupplyVoltage.Rows[1].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_FREQUENCY;
 
             int iRowIndex_freq = 1;
 
@@ -351,7 +351,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
 
             /////////////////測定値（CF）/////////////////
             dgvSupplyVoltage.Rows.Add();
-            dgvSupplyVoltage.Rows[2].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_CF;
+            dgvSupplyVoltage.Rows[2].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_CF;
 
             int iRowIndex_cf = 2;
 
@@ -387,7 +387,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
 
             /////////////////測定値（THD）/////////////////
             dgvSupplyVoltage.Rows.Add();
-            dgvSupplyVoltage.Rows[3].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_THD;
+            dgvSupplyVoltage.Rows[3].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_THD;
 
             int iRowIndex_thd = 3;
             //測定値
@@ -466,7 +466,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
 
                 if (volt != null)
                 {
-                    dgvSupplyVoltage.Rows[0].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_VOLTAGE;
+                    dgvSupplyVoltage.Rows[0].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_VOLTAGE;
 
                     int iRowIndex = 0;
                     //測定値
@@ -509,7 +509,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 if (freqVolt != null)
                 {
                     int iRowIndex_freq = 1;
-                    dgvSupplyVoltage.Rows[1].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_FREQUENCY;
+                    dgvSupplyVoltage.Rows[1].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_FREQUENCY;
 
                     //測定値
                     DataGridViewTextBoxCell measValueCell = (DataGridViewTextBoxCell)dgvSupplyVoltage.Rows[iRowIndex_freq].Cells["colmnMeasValue"];
@@ -546,7 +546,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 if (cfVolt != null)
                 {
                     int iRowIndex_cf = 2;
-                    dgvSupplyVoltage.Rows[2].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_CF;
+                    dgvSupplyVoltage.Rows[2].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_CF;
 
                     //測定値
                     DataGridViewTextBoxCell measValueCell = (DataGridViewTextBoxCell)dgvSupplyVoltage.Rows[iRowIndex_cf].Cells["colmnMeasValue"];
@@ -587,7 +587,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 if (thdUVolt != null)
                 {
                     int iRowIndex_thd = 3;
-                    dgvSupplyVoltage.Rows[3].HeaderCell.Value = PW_PowerMeasurementSoftware.Properties.Resources.IDS_THD;
+                    dgvSupplyVoltage.Rows[3].HeaderCell.Value = global::PW_PowerMeasurementSoftware.Properties.Resources.IDS_THD;
 
                     //測定値
                     DataGridViewTextBoxCell measValueCell = (DataGridViewTextBoxCell)dgvSupplyVoltage.Rows[iRowIndex_thd].Cells["colmnMeasValue"];

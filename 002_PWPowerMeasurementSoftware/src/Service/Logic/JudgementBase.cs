@@ -4,8 +4,6 @@ using System.Text;
 using PW_PowerMeasurementSoftware.Interface;
 using PW_PowerMeasurementSoftware.DATA;
 using PW_PowerMeasurementSoftware.Entity.CONST;
-using PW_PowerMeasurementSoftware.ConfigurationFile;
-using PW_PowerMeasurementSoftware.Common;
 
 namespace PW_PowerMeasurementSoftware.Service.Logic
 {

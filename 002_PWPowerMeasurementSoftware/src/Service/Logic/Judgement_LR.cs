@@ -9,9 +9,9 @@
 namespace PW_PowerMeasurementSoftware.Service.Logic {
     using System;
     using System.Collections.Generic;
-    using PW_PowerMeasurementSoftware.DATA;
-    using PW_PowerMeasurementSoftware.Entity.CONST;
-    using PW_PowerMeasurementSoftware.Interface;
+    using global::PW_PowerMeasurementSoftware.DATA;
+    using global::PW_PowerMeasurementSoftware.Entity.CONST;
+    using global::PW_PowerMeasurementSoftware.Interface;
 
     public class Judgement_LR : JudgementBase, IJudgement {
         #region #01.フィールド
