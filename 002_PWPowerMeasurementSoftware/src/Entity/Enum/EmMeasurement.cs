@@ -77,7 +77,15 @@ namespace PW_PowerMeasurementSoftware.Entity.Enum
             FORMCLOSING,
             EXIT,
 
-
+            STOP,
+            NORMALEND,
+            SUSPEND,
+            COMMERROR,
+            ERRORSTOP,
+            NORMALENDOK,
+            NORMALENDNG,
+            NORMALENDNG_OUTOFRANGE,
+            LEAKOCCUR,
         }
 
         public enum LPF_STS
@@ -181,6 +189,13 @@ namespace PW_PowerMeasurementSoftware.Entity.Enum
             ChangeCounfigurationResult,
 
             ChangeMeasurementLimit,
+
+            AutoUpdate,
+            AddLogString,
+            ChangeEquip,
+            EndJudgement,
+            StopFactorValueUpdate,
+            GetMeasuredData,
         }
 
         public enum NotifyExamination
@@ -191,6 +206,24 @@ namespace PW_PowerMeasurementSoftware.Entity.Enum
 
             ViewFileSave,
         }      
+        #endregion
+
+        #region --TestStopMethod, Algorithm
+        /// <summary>
+        /// 試験停止方法（試験停止方法コンボボックスのインデックス）
+        /// </summary>
+        public enum TEST_STOPMETHOD
+        {
+            StopConditionManual = 1,
+        }
+
+        /// <summary>
+        /// 判定アルゴリズム（アルゴリズム選択リストのインデックス：0 LR, 1 CA, 2 SP1, 3 SP2, 4 SAE）
+        /// </summary>
+        public enum EmAlgorithm
+        {
+            SP_1__1 = 2,
+        }
         #endregion
     }
 }
