@@ -316,6 +316,84 @@ namespace PW_PowerMeasurementSoftware
         }
 
         /// <summary>
+        /// 電力計の接続設定：ダイアログで登録された電力計を機種の解析モデルにして保持し、通信を再開する
+        /// </summary>
+        private void btnPowerMeterSetting_Click(object sender, EventArgs e)
+        {
+            this.m_CommTargetWork = null;
+            using (AddDlgForPMS dlg = new AddDlgForPMS(string.Empty, m_CommSaveTargets.GetTarget(0)))
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK || this.m_CommTargetWork == null)
+                {
+                    return;
+                }
+            }
+
+            this.StopDataReceiveThread();
+            this.CloseCommTarget();
+
+            this.m_CommSaveTargets.SetTarget(0, this.CreateCommTarget(this.m_CommTargetWork));
+            CCommTarget target = this.m_CommSaveTargets.GetTarget(0);
+            SetIrangeList(target);
+            if (target.IsAliveTarget())
+            {
+                RegistPowerMeterImage(this.m_CommSaveTargets);
+            }
+            else
+            {
+                ClearPowerMeterImage();
+            }
+            // 次回起動時用に保持
+            global::PW_PowerMeasurementSoftware.Properties.Settings.Default.ConnectTargets = this.m_CommSaveTargets;
+
+            ChangeVoltRange();
+            if (target.IsAliveTarget())
+            {
+                this.StartDataReceiveThread();
+            }
+        }
+
+        /// <summary>
+        /// 電力計の電流レンジ一覧をコンボボックスに表示し、設定中のレンジを選択する
+        /// </summary>
+        private void SetIrangeList(CCommTarget target)
+        {
+            cmbbxIRange.Items.Clear();
+            if (target == null || target.CurrentRangeList == null)
+            {
+                return;
+            }
+            foreach (CSettingValue range in target.CurrentRangeList)
+            {
+                cmbbxIRange.Items.Add(range);
+            }
+            if (target.IEC62301Setting != null && target.IEC62301Setting.m_CurrentRange != null)
+            {
+                cmbbxIRange.SelectedItem = target.IEC62301Setting.m_CurrentRange;
+            }
+        }
+
+        /// <summary>
+        /// 選択された電流レンジを電力計へ送信するよう要求する
+        /// </summary>
+        private void cmbbxIRange_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CCommTarget target = m_CommSaveTargets.GetTarget(0);
+            CSettingValue range = cmbbxIRange.SelectedItem as CSettingValue;
+            // 電力計の設定中のレンジを表示しただけの時(UpdateCurrentRange, SetIrangeList)は何もしない
+            if (target == null || range == null || target.IEC62301Setting == null || range == target.IEC62301Setting.m_CurrentRange)
+            {
+                return;
+            }
+            target.SetCurrentRangeForIec62301(range.Value);
+            m_RequestForSettingUpdate = true;
+
+            m_MeasurementService.PowerInfomationList.strCurrentRange = m_MeasurementService.GetCurrentRangeString(target.CurrentRangeList, range.Value);
+            m_MeasurementService.PowerInfomationList.dCurrentRange = NumStringUtility.ParseDoubleByInvariantCulture(range.Value);
+            m_MeasurementService.PowerInfomationList.dCurrentRange_TrendGraph = m_MeasurementService.PowerInfomationList.dCurrentRange;
+        }
+
+        /// <summary>
         /// 電力計の測定レンジの設定変更
         /// </summary>
         private void ChangeVoltRange()

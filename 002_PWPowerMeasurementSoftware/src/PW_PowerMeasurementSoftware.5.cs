@@ -664,6 +664,95 @@ namespace PW_PowerMeasurementSoftware
         }
 
         /// <summary>
+        /// 試験開始/停止：停止中は試験を開始し、試験中はユーザーによる停止として試験を終える
+        /// </summary>
+        private void btnTestControl_Click(object sender, EventArgs e)
+        {
+            EmMeasurement.STS_EXAMINATION sts = m_MeasurementService.StatusExamination;
+            if (sts == EmMeasurement.STS_EXAMINATION.WARMUP ||
+                sts == EmMeasurement.STS_EXAMINATION.MEASURE ||
+                sts == EmMeasurement.STS_EXAMINATION.MEASUREPROGRESS)
+            {
+                m_MeasurementService.Change_STS_MEASUREMENT(EmMeasurement.STS_EXAMINATION.SUSPEND);
+                m_MeasurementService.AddPowerMeasurementLogString(LogOperation.MachineOperationType.Abort, Resources.STR_LOG_USERCANCELFINISH);
+                m_MeasurementService.CopyMeasurementData();
+                m_MeasurementService.GetInformation_aftermeasurement_All();
+                OnTestFinish();
+                return;
+            }
+
+            CCommTarget target = m_CommSaveTargets.GetTarget(0);
+            if (target == null || !target.IsAliveTarget() || !this.IsCommActive)
+            {
+                MessageBox.Show(Resources.IDS_COMM_TARGET_NONE);
+                return;
+            }
+            ExaminationConditionSetting condition = GetConditionSetting();
+            if (IsTestTimeLimitSettingCanceled())
+            {
+                return;
+            }
+
+            // 試験開始の準備中は測定値を取り込まない
+            m_MeasurementService.TestStartFlag = true;
+            m_MeasurementService.Information_Clear();
+            m_MeasurementService.PowerInfomationList.VOLT = condition.Cond.VOLT;
+            m_MeasurementService.PowerInfomationList.FREQ = condition.Cond.FREQ;
+            m_MeasurementService.GetSetWormupTime();
+
+            InitializeProgressButton();
+            this.btnTestControl.Tag = Resources.IDS_STOP;
+            this.btnTestControl.Refresh();
+            this.grpFile.Enabled = false;
+            this.grpbxPowerMeter.Enabled = false;
+            this.cmbbxTestStopMethod.Enabled = false;
+            this.checkedListBox1.Enabled = false;
+            this.chkAutoUpdate.Enabled = false;
+            this.grpCycleTime.Enabled = false;
+            this.grpMeasurementTimeLimit.Enabled = false;
+            this.btnClose.Enabled = false;
+            if (m_frmMeasureTarget != null)
+            {
+                m_frmMeasureTarget.initialize_series();
+                m_frmMeasureTarget.InitializeYAxisValue();
+            }
+            bflag = false;
+
+            this.chkAutoUpdateChecked(true);
+            m_MeasurementService.Change_STS_MEASUREMENT(EmMeasurement.STS_EXAMINATION.WARMUP);
+            m_UpdateDataStart = true;
+            m_RequestForSettingUpdate = true;
+            // 通信スレッドが試験開始時刻を決めるまで待つ
+            while (m_UpdateDataStart && this.IsCommActive)
+            {
+                System.Threading.Thread.Sleep(DISP_UPDATE_PERIOD);
+                Application.DoEvents();
+            }
+            m_MeasurementService.TestStartFlag = false;
+        }
+
+        /// <summary>
+        /// 試験終了処理：終了時刻を記録し、積算を止めて、画面を停止中の表示に戻す(通信スレッドからも呼ばれる)
+        /// </summary>
+        private void OnTestFinish()
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(OnTestFinish));
+                return;
+            }
+            m_MeasurementService.MeasureEndTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+            CCommTarget target = m_CommSaveTargets.GetTarget(0);
+            if (target != null && target.IsAliveTarget())
+            {
+                target.SetIntegState(CCommTarget.INTEG_STATE.STOP);
+            }
+            m_MeasurementService.TestStartFlag = false;
+            SetDisplay();
+            m_MeasurementService.AddPowerMeasurementLogString(LogOperation.MachineOperationType.Finish, "");
+        }
+
+        /// <summary>
         /// Runs the post-judgement step. Only the first communication target is used; when it is
         /// missing, the method only logs timings.
         /// </summary>
