@@ -140,7 +140,7 @@ namespace EvnoVia
             CH_STATUS[] ch_status = new CH_STATUS[m_ChNum];
             try
             {
-                ch_status[0] = CH_STATUS.VALID | CH_STATUS.INPUT_EXIST;
+                ch_status[0] = CH_STATUS.VALID | CH_STATUS.EXIST;
 
             }
             catch (Exception err)
@@ -620,7 +620,7 @@ namespace EvnoVia
                 ret = false;
                 System.Console.WriteLine("C3332.SyncFin Fail!!: result: {0}", ret);
             }
-            m_UpdateValueStep = ret ? UPDATE_VALUE_STEP.IDLE : UPDATE_VALUE_STEP.ERR;
+            m_UpdateValueStep = ret ? UPDATE_VALUE_STEP.STANBY : UPDATE_VALUE_STEP.ERR;
 
             return ret;
         }
@@ -1194,7 +1194,7 @@ namespace EvnoVia
             {
                 ret = false;
             }
-            if (HoldState != HOLD_STATE.Off)
+            if (HoldState != HOLD_STATE.OFF)
             {
                 ret = false;
             }

@@ -278,7 +278,7 @@ namespace EvnoVia
             // SYNC_LOCK is what allows SyncFin_Preprocess to send *TRG and SyncFin to release
             // hold. Any failure marks the step as ERROR, so both of those become no-ops apart from
             // the state update.
-            m_UpdateValueStep = success ? UPDATE_VALUE_STEP.SYNC_LOCK : UPDATE_VALUE_STEP.ERROR;
+            m_UpdateValueStep = success ? UPDATE_VALUE_STEP.SYNC_LOCK : UPDATE_VALUE_STEP.ERR;
 
             return success;
         }
@@ -301,7 +301,7 @@ namespace EvnoVia
                 }
             }
             // A failed trigger moves the step to ERROR, and SyncFin then skips :HOLD OFF.
-            m_UpdateValueStep = success ? m_UpdateValueStep : UPDATE_VALUE_STEP.ERROR;
+            m_UpdateValueStep = success ? m_UpdateValueStep : UPDATE_VALUE_STEP.ERR;
 
             return success;
         }
@@ -323,7 +323,7 @@ namespace EvnoVia
                 }
  
             }
-            m_UpdateValueStep = success ? UPDATE_VALUE_STEP.NONE : UPDATE_VALUE_STEP.ERROR;
+            m_UpdateValueStep = success ? UPDATE_VALUE_STEP.STANBY : UPDATE_VALUE_STEP.ERR;
 
             return success;
         }

@@ -186,59 +186,59 @@ namespace EvnoVia
                                 new CSettingItem[] {
                                     new CSettingComplexItem("CH1", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "U1"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "U1"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH9"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE),
                                     new CSettingComplexItem("CH2", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "I1"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "I1"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH10"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE),
                                     new CSettingComplexItem("CH3", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "U2"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "U2"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH11"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE),
                                     new CSettingComplexItem("CH4", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "I2"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "I2"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH12"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE),
                                     new CSettingComplexItem("CH5", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "U3"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "U3"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH13"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE),
                                     new CSettingComplexItem("CH6", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "I3"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "I3"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH14"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE),
                                     new CSettingComplexItem("CH7", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "U4"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "U4"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH15"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE),
                                     new CSettingComplexItem("CH8", new CSettingItem[] {
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1", original: "I4"),
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1", wave_item_string: "I4"),
                                         new CSettingLabelItem(string.Empty, new string[]{"CH16"}, da_item_style),
                                         new CSettingDAoutContextMenuItem3390(string.Empty, null, null,
-                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, above: "Urms1")
+                                            new ContextMenuStripForDispItemSel[]{ CreateDaItemMenu() }, initial_value: "Urms1")
                                         }, CSettingItem.ATTRIUTE.NONE)
                                 },
                                 new int[]{0, 2} );

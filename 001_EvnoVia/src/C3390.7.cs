@@ -1018,7 +1018,7 @@ namespace EvnoVia
             bool result = true;
 
             // Integ:measure state判定
-            if (IntegState != INTEG_STATE.OFF)
+            if (IntegState != INTEG_STATE.RESET)
             {
                 result = false;
             }

@@ -521,6 +521,15 @@ namespace EvnoVia
             }
         }
 
+        /// <summary>
+        /// Index of GetUseMediaNameList ("USB", "CF").
+        /// </summary>
+        private enum MEDIA_SELECT
+        {
+            USB = 0,
+            SD = 1,
+        }
+
         public enum CH_INDEX
         {
             CH1, CH2, CH3, CH4, CH12, CH34, CH123,
@@ -624,6 +633,18 @@ namespace EvnoVia
             TYPE8_3P4W_1P2W,
             NUM,
             NONE,
+            /// <summary>
+            /// Bounds of the wiring groups whose channels share one current sensor type:
+            /// ONE..TWO pair CH1-2, THREE_SPLIT..THREE_CONT pair CH1-2 and CH3-4,
+            /// FOUR_SPLIT..FOUR_CONT join CH1-3.
+            /// </summary>
+            NO_ACTIVE = NONE,
+            ONE = TYPE2_1P3W_1P2W_1P2W,
+            TWO = TYPE3_3P3W2M_1P2W_1P2W,
+            THREE_SPLIT = TYPE4_1P3W_1P3W,
+            THREE_CONT = TYPE6_3P3W2M_3P3W2M,
+            FOUR_SPLIT = TYPE7_3P3W3M_1P2W,
+            FOUR_CONT = TYPE8_3P4W_1P2W,
         };
 
         #region 例外コマンド

@@ -722,72 +722,72 @@ namespace EvnoVia
             // Kept in a field so that the THD/RF item can be reached directly after the list is
             // built.
             m_MeasItemThdRfU
-                       = new CMeasItem3390NormUIThdRf("Uthd/Urf",  "Uthd",  "Urf", "%", "Uthd/Urf",    CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  5, 1, 1);
+                       = new CMeasItem3390NormUIThdRf("Uthd/Urf",  "Uthd",  "Urf", "%", "Uthd/Urf",    CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  5, 1, 1);
             CMeasItem3390[] ret
-            = { new CMeasItem3390NormUI("Urms",   "V",  "Urms",  CMeasItem.CH_ATTR.CH_ATTR_ALL,        0, "U",  0, 1, 1),
-                new CMeasItem3390NormUI("Umn",    "V",  "Umn",   CMeasItem.CH_ATTR.CH_ATTR_ALL,        0, "U",  1, 1, 1),
-                new CMeasItem3390NormUI("Uac",    "V",  "Uac",   CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  2, 1, 1),
-                new CMeasItem3390NormUI("Udc",    "V",  "Udc",   CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  3, 1, 1),
-                new CMeasItem3390NormUI("Ufnd",   "V",  "Ufnd",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  4, 1, 1),
-                new CMeasItem3390NormUI("Upk+",   "V",  "PUpk",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  6, 1, 1),
-                new CMeasItem3390NormUI("Upk-",   "V",  "MUpk",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  7, 1, 1),
+            = { new CMeasItem3390NormUI("Urms",   "V",  "Urms",  CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        0, "U",  0, 1, 1),
+                new CMeasItem3390NormUI("Umn",    "V",  "Umn",   CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        0, "U",  1, 1, 1),
+                new CMeasItem3390NormUI("Uac",    "V",  "Uac",   CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  2, 1, 1),
+                new CMeasItem3390NormUI("Udc",    "V",  "Udc",   CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  3, 1, 1),
+                new CMeasItem3390NormUI("Ufnd",   "V",  "Ufnd",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  4, 1, 1),
+                new CMeasItem3390NormUI("Upk+",   "V",  "PUpk",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  6, 1, 1),
+                new CMeasItem3390NormUI("Upk-",   "V",  "MUpk",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, "U",  7, 1, 1),
                 m_MeasItemThdRfU,
-                new CMeasItem3390NormUI("Uunb",   "%",  "Uunb",  CMeasItem.CH_ATTR.CH_ATTR_CH123,      0, "U", 3, 1, 1) };
+                new CMeasItem3390NormUI("Uunb",   "%",  "Uunb",  CMeasItem3390.CH_ATTR.CH_ATTR_CH123,      0, "U", 3, 1, 1) };
             return ret;
         }
 
         protected CMeasItem3390[] CreateMeasItemList_I()
         {
             m_MeasItemThdRfI
-                       = new CMeasItem3390NormUIThdRf("Ithd/Irf",  "Ithd",  "Irf", "%", "Ithd/Irf",    CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  5, 1, 1);
+                       = new CMeasItem3390NormUIThdRf("Ithd/Irf",  "Ithd",  "Irf", "%", "Ithd/Irf",    CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  5, 1, 1);
 
             CMeasItem3390[] ret
-            = { new CMeasItem3390NormUI("Irms",   "A",  "Irms",  CMeasItem.CH_ATTR.CH_ATTR_ALL,        1, "I",  0, 1, 1),
-                new CMeasItem3390NormUI("Imn",    "A",  "Imn",   CMeasItem.CH_ATTR.CH_ATTR_ALL,        1, "I",  1, 1, 1),
-                new CMeasItem3390NormUI("Iac",    "A",  "Iac",   CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  2, 1, 1),
-                new CMeasItem3390NormUI("Idc",    "A",  "Idc",   CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  3, 1, 1),
-                new CMeasItem3390NormUI("Ifnd",   "A",  "Ifnd",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  4, 1, 1),
-                new CMeasItem3390NormUI("Ipk+",   "A",  "PIpk",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  6, 1, 1),
-                new CMeasItem3390NormUI("Ipk-",   "A",  "MIpk",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  7, 1, 1),
+            = { new CMeasItem3390NormUI("Irms",   "A",  "Irms",  CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        1, "I",  0, 1, 1),
+                new CMeasItem3390NormUI("Imn",    "A",  "Imn",   CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        1, "I",  1, 1, 1),
+                new CMeasItem3390NormUI("Iac",    "A",  "Iac",   CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  2, 1, 1),
+                new CMeasItem3390NormUI("Idc",    "A",  "Idc",   CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  3, 1, 1),
+                new CMeasItem3390NormUI("Ifnd",   "A",  "Ifnd",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  4, 1, 1),
+                new CMeasItem3390NormUI("Ipk+",   "A",  "PIpk",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  6, 1, 1),
+                new CMeasItem3390NormUI("Ipk-",   "A",  "MIpk",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, "I",  7, 1, 1),
                 m_MeasItemThdRfI,
-                new CMeasItem3390NormUI("Iunb",   "%",  "Iunb",  CMeasItem.CH_ATTR.CH_ATTR_CH123,      1, "I", 3, 1, 1) };
+                new CMeasItem3390NormUI("Iunb",   "%",  "Iunb",  CMeasItem3390.CH_ATTR.CH_ATTR_CH123,      1, "I", 3, 1, 1) };
             return ret;
         }
 
         protected CMeasItem3390[] CreateMeasItemList_Freq()
         {
             CMeasItem3390[] ret
-            = { new CMeasItem3390Norm("f",    "Hz", "FREQ",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,      7, 1, 1) };
+            = { new CMeasItem3390Norm("f",    "Hz", "FREQ",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,      7, 1, 1) };
             return ret;
         }
         protected CMeasItem3390[] CreateMeasItemList_P()
         {
             CMeasItem3390[] ret
-            = { new CMeasItem3390Norm("P",    "W",  "P",     CMeasItem.CH_ATTR.CH_ATTR_ALL,        2, 1, 1),
-                new CMeasItem3390Norm("S",    "VA", "S",     CMeasItem.CH_ATTR.CH_ATTR_ALL,        3, 1, 1),
-                new CMeasItem3390Norm("Q",    "var","Q",     CMeasItem.CH_ATTR.CH_ATTR_ALL,        4, 1, 1),
-                new CMeasItem3390Norm("PF",   "",   "PF",    CMeasItem.CH_ATTR.CH_ATTR_ALL,        5, 1, 1) };
+            = { new CMeasItem3390Norm("P",    "W",  "P",     CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        2, 1, 1),
+                new CMeasItem3390Norm("S",    "VA", "S",     CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        3, 1, 1),
+                new CMeasItem3390Norm("Q",    "var","Q",     CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        4, 1, 1),
+                new CMeasItem3390Norm("PF",   "",   "PF",    CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        5, 1, 1) };
             return ret;
         }
 
         protected virtual CMeasItem3390[] CreateMeasItemList_Deg()
         {
             CMeasItem3390[] ret
-            = { new CMeasItem3390Norm("DEG",  "°",  "DEG",   CMeasItem.CH_ATTR.CH_ATTR_ALL,        6, 1, 1) };
+            = { new CMeasItem3390Norm("DEG",  "°",  "DEG",   CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        6, 1, 1) };
             return ret;
         }
         protected CMeasItem3390[] CreateMeasItemList_Integ()
         {
             // (Duty積算専用記録項目)積算ラップ時間
             m_MeasItemLapTime
-                       = new CMeasItem3390IntegLapTime("Etime",  "", "Etime,Etime(ms)",   CMeasItem.CH_ATTR.CH_ATTR_NONE,    9, 0, 0);
+                       = new CMeasItem3390IntegLapTime("Etime",  "", "Etime,Etime(ms)",   CMeasItem3390.CH_ATTR.CH_ATTR_NONE,    9, 0, 0);
             CMeasItem3390[] ret
-            = { new CMeasItem3390IntegDcOnly("Ih+",   "Ah", "PIh", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, 1, 1, CMeasItem.OPTION.INTEG_DC_ONLY_ITEM),
-                new CMeasItem3390IntegDcOnly("Ih-",   "Ah", "MIh", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, 1, 1, CMeasItem.OPTION.INTEG_DC_ONLY_ITEM),
-                new CMeasItem3390Integ("Ih",   "Ah", "Ih",  CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4,  2, 1, 1),
-                new CMeasItem3390IntegWh("WP+",   "Wh", "PWP", CMeasItem.CH_ATTR.CH_ATTR_ALL,        3, 1, 1),
-                new CMeasItem3390IntegWh("WP-",   "Wh", "MWP", CMeasItem.CH_ATTR.CH_ATTR_ALL,        4, 1, 1),
-                new CMeasItem3390IntegWh("WP",    "Wh", "WP",  CMeasItem.CH_ATTR.CH_ATTR_ALL,        5, 1, 1),
+            = { new CMeasItem3390IntegDcOnly("Ih+",   "Ah", "PIh", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  0, 1, 1, CMeasItem.OPTION.INTEG_DC_ONLY_ITEM),
+                new CMeasItem3390IntegDcOnly("Ih-",   "Ah", "MIh", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  1, 1, 1, CMeasItem.OPTION.INTEG_DC_ONLY_ITEM),
+                new CMeasItem3390Integ("Ih",   "Ah", "Ih",  CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4,  2, 1, 1),
+                new CMeasItem3390IntegWh("WP+",   "Wh", "PWP", CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        3, 1, 1),
+                new CMeasItem3390IntegWh("WP-",   "Wh", "MWP", CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        4, 1, 1),
+                new CMeasItem3390IntegWh("WP",    "Wh", "WP",  CMeasItem3390.CH_ATTR.CH_ATTR_ALL,        5, 1, 1),
                 m_MeasItemLapTime };
             return ret;
         }
@@ -795,30 +795,30 @@ namespace EvnoVia
         protected CMeasItem3390[] CreateMeasItemList_Eff()
         {
             CMeasItem3390[] ret
-            = { new CMeasItem3390Eff("η",    "%",  "Eff",    CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3,  0, 1, 1),
-                new CMeasItem3390Eff("Loss", "W",  "Loss",   CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3,  4, 1, 1) };
+            = { new CMeasItem3390Eff("η",    "%",  "Eff",    CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3,  0, 1, 1),
+                new CMeasItem3390Eff("Loss", "W",  "Loss",   CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3,  4, 1, 1) };
             return ret;
         }
 
         protected CMeasItem3390Harm[] CreateMeasItemList_Harm()
         {
             CMeasItem3390Harm[] ret
-            = { new CMeasItem3390HarmRms("HU",   "V",   "HU", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4, 0, 0),
-                new CMeasItem3390HarmPha("HθU",  "°",   "HU", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4, 4, 0),
-                new CMeasItem3390HarmRms("HI",   "A",   "HI", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4, 0, 4),
-                new CMeasItem3390HarmPha("HθI",  "°",   "HI", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4, 4, 4),
-                new CMeasItem3390HarmRms("HP",   "W",   "HP", CMeasItem.CH_ATTR.CH_ATTR_ALL,       1, 0),
-                new CMeasItem3390HarmPha("HθP",  "°",   "HP", CMeasItem.CH_ATTR.CH_ATTR_ALL,       5, 0),
-                new CMeasItem3390HarmCon("HDU",  "%",   "HU", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4, 2, 0),
-                new CMeasItem3390HarmCon("HDI",  "%",   "HI", CMeasItem.CH_ATTR.CH_ATTR_CH1_2_3_4, 2, 4),
-                new CMeasItem3390HarmCon("HDP",  "%",   "HP", CMeasItem.CH_ATTR.CH_ATTR_ALL,       3, 0) };
+            = { new CMeasItem3390HarmRms("HU",   "V",   "HU", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4, 0, 0),
+                new CMeasItem3390HarmPha("HθU",  "°",   "HU", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4, 4, 0),
+                new CMeasItem3390HarmRms("HI",   "A",   "HI", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4, 0, 4),
+                new CMeasItem3390HarmPha("HθI",  "°",   "HI", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4, 4, 4),
+                new CMeasItem3390HarmRms("HP",   "W",   "HP", CMeasItem3390.CH_ATTR.CH_ATTR_ALL,       1, 0),
+                new CMeasItem3390HarmPha("HθP",  "°",   "HP", CMeasItem3390.CH_ATTR.CH_ATTR_ALL,       5, 0),
+                new CMeasItem3390HarmCon("HDU",  "%",   "HU", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4, 2, 0),
+                new CMeasItem3390HarmCon("HDI",  "%",   "HI", CMeasItem3390.CH_ATTR.CH_ATTR_CH1_2_3_4, 2, 4),
+                new CMeasItem3390HarmCon("HDP",  "%",   "HP", CMeasItem3390.CH_ATTR.CH_ATTR_ALL,       3, 0) };
             return ret;
         }
 
         protected CMeasItem3390Harm[] CreateMeasItemList_HarmFreq()
         {
             CMeasItem3390Harm[] ret
-            = { new CMeasItem3390HarmFreq("HFREQ",  "Hz",  "HFREQ", CMeasItem.CH_ATTR.CH_ATTR_NONE, 1, 7) };
+            = { new CMeasItem3390HarmFreq("HFREQ",  "Hz",  "HFREQ", CMeasItem3390.CH_ATTR.CH_ATTR_NONE, 1, 7) };
             return ret;
         }
         #endregion//メソド

@@ -99,6 +99,11 @@ namespace EvnoVia
             CURR_SENSOR = 0x0008,
             MOTOR       = 0x0010,
             MOTOR_WAVE  = 0x0020,
+            TORQUE      = 0x0040,
+            DGMM        = 0x0080,
+            PMW_SSR     = 0x0100,
+            RS232C_CV1  = 0x0200,
+            RS232C_CV2  = 0x0400,
         }
 
         public enum FUNCTION : uint
@@ -110,6 +115,13 @@ namespace EvnoVia
             MEASVALUELIST_NODISP = 0x0008,
             SYNC_PW6001          = 0x0010,
             LAN_FUNC             = 0x0020,
+            SETTING              = 0x0040,
+            MEAS                 = 0x0080,
+            INTEG                = 0x0100,
+            INTEG_TIME           = 0x0200,
+            WAVE                 = 0x0400,
+            LF2005               = 0x0800,
+            PQ3100               = 0x1000,
             ALL                  = 0xFFFFFFFF,
         }
 
@@ -1879,7 +1891,7 @@ namespace EvnoVia
 
         public virtual string GetMeasItemLabel(CDispSetting.MEAS_ITEM_LIST_ELEMENT item_info, bool add_unit = true, string delim = "_", bool localize = false, bool type_omit = false)
         {
-            CMeasItem.MEAS_ITEM_TYPE_PURPOSE type_purpose = localize ? CMeasItem.MEAS_ITEM_TYPE_PURPOSE.LOCALIZE : CMeasItem.MEAS_ITEM_TYPE_PURPOSE.COMMAND;
+            CMeasItem.MEAS_ITEM_TYPE_PURPOSE type_purpose = localize ? CMeasItem.MEAS_ITEM_TYPE_PURPOSE.NORMAL_MENU : CMeasItem.MEAS_ITEM_TYPE_PURPOSE.COMMAND;
             return GetMeasItemLabel(item_info, add_unit, delim, type_purpose, type_omit);
         }
 
@@ -3172,6 +3184,17 @@ namespace EvnoVia
             EXIST    = 0x0001,
             SETTING  = 0x0002,
             DATA     = 0x0004,
+            ENABLE   = 0x0008,
+            VALID    = 0x0010,
+            CH_STATUS_MEASURABLE  = 0x0020,
+            CH_STATUS_4WIRE_FIXED = 0x0040,
+            CH_STATUS_MEASURE_FIX = 0x0080,
+            /// <summary>
+            /// No flag set: channel not present / not used.
+            /// </summary>
+            UNUSE      = 0,
+            NO_EXIST   = 0,
+            NONE_INPUT = 0,
         }
 
         public virtual string UpdateBEEPState()
@@ -3479,6 +3502,8 @@ namespace EvnoVia
             Download = 1 << 1,
             Delete = 1 << 2,
             Cancel = 1 << 3,
+            BRILAVEL_ONLY = 1 << 4,
+            ORIGINAL = 1 << 5,
             ALL = 0xFFFFFFFF,
         }
         public virtual MediaFileDownloadDisp MFDDisp

@@ -1223,6 +1223,9 @@ namespace EvnoVia
             NORMAL_MENU,
             DISP_SELECT,
             DA_OUTPUT,
+            SHORT,
+            SHORT_ONE_BYTE_GM,
+            FILESAVE,
         }
     }//public class CMeasItem
 }//namespace EvnoVia

@@ -564,6 +564,13 @@ namespace EvnoVia {
 	}
 
 	public class CMeasItem333xHarm : CMeasItemPw333xInstMaxMin {
+		/// <summary>
+		/// Digit count passed to SetMeasValueString for harmonic values (its default, 7).
+		/// </summary>
+		public enum HarmOrder {
+			ORD_DEFAULT = 7,
+		}
+
 		public CMeasItem333xHarm()
 			: base() {
 		}

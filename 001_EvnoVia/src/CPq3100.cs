@@ -61,6 +61,17 @@ namespace EvnoVia
         };
 
         //------------------------------------------------------------------
+        // DISPLAY (index of m_DispSetting)
+        //------------------------------------------------------------------
+        private enum DISPLAY : int
+        {
+            DISP1,
+            DISP2,
+            DISPHARM,
+            NUM
+        };
+
+        //------------------------------------------------------------------
         // private m_MeasQueryArgNorm/m_MeasQueryArgHarm
         //------------------------------------------------------------------
         private string[] m_MeasQueryArgNorm = new string[m_MeasQueryArgNumLimit];
@@ -975,7 +986,7 @@ namespace EvnoVia
 
             // Only a successful start enters SYNC_LOCK, which is the one step in which
             // UpdateMeasValue reads values.
-            m_UpdateValueStep = ((result) ? (UPDATE_VALUE_STEP.SYNC_LOCK) : (UPDATE_VALUE_STEP.ERROR));
+            m_UpdateValueStep = ((result) ? (UPDATE_VALUE_STEP.SYNC_LOCK) : (UPDATE_VALUE_STEP.ERR));
             return result;
         }
 
@@ -1000,7 +1011,7 @@ namespace EvnoVia
                     Console.WriteLine("CPq3100.SyncFin_Preprocess(slave) Fail!!: result: {0}", result);
                 }
             }
-            m_UpdateValueStep = ((result) ? (m_UpdateValueStep) : (UPDATE_VALUE_STEP.ERROR));
+            m_UpdateValueStep = ((result) ? (m_UpdateValueStep) : (UPDATE_VALUE_STEP.ERR));
             return result;
         }
 
@@ -1025,7 +1036,7 @@ namespace EvnoVia
                     Console.WriteLine("CPq3100.SyncFin Fail!!: result: {0}", result);
                 }
             }
-            m_UpdateValueStep = ((result) ? (UPDATE_VALUE_STEP.NONE) : (UPDATE_VALUE_STEP.ERROR));
+            m_UpdateValueStep = ((result) ? (UPDATE_VALUE_STEP.STANBY) : (UPDATE_VALUE_STEP.ERR));
             return result;
         }
 
@@ -1325,11 +1336,11 @@ namespace EvnoVia
             // either condition fails, the state is not configurable.
             bool ret_value = true;
 
-            if (this.IntegState != INTEG_STATE.INTEG_STOP)
+            if (this.IntegState != INTEG_STATE.STOP)
             {
                 ret_value = false;
             }
-            if (this.HoldState != HOLD_STATE_IN.HOLD_STATE_CLEAR)
+            if (this.HoldState != HOLD_STATE.OFF)
             {
                 ret_value = false;
             }

@@ -676,7 +676,7 @@ namespace EvnoVia
                        new CSettingLabelItem.STYLE(ContentAlignment.TopLeft, true, AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right), CSettingItem.ATTRIUTE.FULL_WIDE_SETTING ),
                     new CSettingLabelItem( null, new string[] { " " } ),            // 空行挿入
                     new CSettingLabelItem(  null, new string[] { EvnoVia.Properties.Resources.STR_HOUR, EvnoVia.Properties.Resources.STR_MINUTE } ),
-                    new CSettingTime(             EvnoVia.Properties.Resources.STR_INTEG_TIME  , ":INTEG:TIME"  , ":INTEGRATE:TIME" ),
+                    new CSettingTime(             EvnoVia.Properties.Resources.STR_INTEG_TIME  , ":INTEG:TIME"  , ":INTEGRATE:TIME", 0, 0, CSettingItem.ATTRIUTE.NONE ),
                     new CSettingLabelItem( null, new string[] { " " } ),            // 空行挿入
                     new CSettingListItem(         EvnoVia.Properties.Resources.STR_AVERAGING  , ":AVER"  , ":AVERAGING", new ArrayList() { 
                                                                                                                     new CSettingValue( 1,                    def_padding + "1", "F"),

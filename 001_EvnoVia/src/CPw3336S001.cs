@@ -294,7 +294,7 @@ namespace EvnoVia
                 // the extra version check below.
                 if (this.m_CommSetting.if_type != "COM")
                 {
-                    if(this.DispUpdateRate == DISP_UPD_TIME.kDisUpdT_2)
+                    if(this.DispUpdateRate == DISP_UPDATE_RATE.UPDATE_200ms)
                     {
                         isSerial = true;
                     }

@@ -419,7 +419,7 @@ namespace EvnoVia
             }
 
             // UpdateMeasValue and SyncFin proceed only from SYNC_LOCK.
-            m_UpdateValueStep = OK ? CCommTarget.UPDATE_VALUE_STEP.SYNC_LOCK : CCommTarget.UPDATE_VALUE_STEP.ERROR;
+            m_UpdateValueStep = OK ? CCommTarget.UPDATE_VALUE_STEP.SYNC_LOCK : CCommTarget.UPDATE_VALUE_STEP.ERR;
 
             return OK;
 
@@ -447,7 +447,7 @@ namespace EvnoVia
                 }
             }
 
-            m_UpdateValueStep = OK ? m_UpdateValueStep : UPDATE_VALUE_STEP.ERROR;
+            m_UpdateValueStep = OK ? m_UpdateValueStep : UPDATE_VALUE_STEP.ERR;
 
             return OK;
 
@@ -472,7 +472,7 @@ namespace EvnoVia
 
             // Success always returns the step to NONE. SyncStart must run again before the next
             // read.
-            m_UpdateValueStep = OK ? UPDATE_VALUE_STEP.NONE : UPDATE_VALUE_STEP.ERROR;
+            m_UpdateValueStep = OK ? UPDATE_VALUE_STEP.STANBY : UPDATE_VALUE_STEP.ERR;
 
             return OK;
         }
@@ -860,10 +860,10 @@ namespace EvnoVia
 
                         m_MeasQueryArgNorm[pos] = "STATUS,STATUS_MAXMIN";
                         m_MeasQRespNorm[query_num].label = "STATUS";
-                        m_MeasQRespNorm[query_num].use_type = CCommTarget.USE_TYPE.FILE;
+                        m_MeasQRespNorm[query_num].use_type = USE_TYPE.FILE;
                         query_num++;
                         m_MeasQRespNorm[query_num].label = "STATUS_MAXMIN";
-                        m_MeasQRespNorm[query_num].use_type = CCommTarget.USE_TYPE.FILE;
+                        m_MeasQRespNorm[query_num].use_type = USE_TYPE.FILE;
                         query_num++;
                         meas_item_query_num -= 2;
                         // Range items are queried only when m_MeasQRangeEnable is set. Two fields
@@ -874,11 +874,11 @@ namespace EvnoVia
                             {
                                 m_MeasQueryArgNorm[pos] += ",URANGE" + (i + 1).ToString() + ",IRANGE" + (i + 1).ToString();
                                 m_MeasQRespNorm[query_num].label = "URANGE" + (i + 1).ToString();
-                                m_MeasQRespNorm[query_num].use_type = CCommTarget.USE_TYPE.DISP;
+                                m_MeasQRespNorm[query_num].use_type = USE_TYPE.DISP;
                                 query_num++;
                                 meas_item_query_num--;
                                 m_MeasQRespNorm[query_num].label = "IRANGE" + (i + 1).ToString();
-                                m_MeasQRespNorm[query_num].use_type = CCommTarget.USE_TYPE.DISP;
+                                m_MeasQRespNorm[query_num].use_type = USE_TYPE.DISP;
                                 query_num++;
                                 meas_item_query_num--;
                             }
@@ -978,7 +978,7 @@ namespace EvnoVia
                                                             query_rsp[query_num_harm].label = string.Empty;
                                                             string delim = string.Empty;
 
-                                                            query_rsp[query_num_harm].use_type = CCommTarget.USE_TYPE.NONE;
+                                                            query_rsp[query_num_harm].use_type = USE_TYPE.NONE;
                                                             // This works on a copy, so the adjustment here
                                                             // leaves m_HarmOrd untouched. UpdateMeasValue makes
                                                             // the same adjustment on m_HarmOrd itself.
@@ -1015,7 +1015,7 @@ namespace EvnoVia
                                                                 delim = GetCsvDelim();
                                                                 if (m_MeasItems[grp][item].GetSaveSetting(ch, type, (int)ord) == CheckState.Checked)
                                                                 {
-                                                                    query_rsp[query_num_harm].use_type |= CCommTarget.USE_TYPE.FILE;
+                                                                    query_rsp[query_num_harm].use_type |= USE_TYPE.FILE;
                                                                 }
 
 
@@ -1485,56 +1485,56 @@ namespace EvnoVia
                                 "Urms", "V", "U"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                           , new CMeasItemPw333xInstMaxMin(
                                 "Umean", "V", "Umn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                           , new CMeasItemPw333xInstMaxMin(
                                 "Udc", "V", "Udc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                           , new CMeasItemPw333xInstMaxMin(
                                 "Uac", "V", "Uac"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                           , new CMeasItemPw333xInstMaxMin(
                                 "Ufnd", "V", "Ufnd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                       , new CMeasItemPw333xInstMaxMin(
                                 "Upk", "V", "Upk"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 0, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                           , new CMeasItemPw333xInstMaxMin(
                                 "Ucf", "", "Ucf"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                           , new CMeasItemPw333xInstMaxMin(
                                 "Urf", "%", "Urf"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                           , new CMeasItemPw333xInstMaxMin(
                                 "Uthd", "%", "Uthd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                           , new CMeasItem3336_37ChDeg(
                                 "Uchdeg", "°", "Uchdeg"
@@ -1544,7 +1544,7 @@ namespace EvnoVia
                                 "FREQ_U", "Hz", "FREQU"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                     }
                     , new CMeasItemPw333x[]{
@@ -1552,56 +1552,56 @@ namespace EvnoVia
                                 "Irms", "A", "I"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Imean", "A", "Imn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Idc", "A", "Idc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                           , new CMeasItemPw333xInstMaxMin(
                                 "Iac", "A", "Iac"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Ifnd", "A", "Ifnd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                       , new CMeasItemPw333xInstMaxMin(
                                 "Ipk", "A", "Ipk"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 0, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Icf", "", "Icf"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Irf", "%", "Irf"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Ithd", "%", "Ithd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem3336_37ChDeg(
                                 "Ichdeg", "°", "Ichdeg"
@@ -1610,26 +1610,26 @@ namespace EvnoVia
                                 "I.TAV", "A", "ITAV"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333x(
                                 "I.TAVmn", "A", "ITAVmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333x(
                                 "I.TAVdc", "A", "ITAVdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                       , new CMeasItemPw333xInstMaxMin(
                                 "FREQ_I", "Hz", "FREQI"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                     }
                     , new CMeasItemPw333x[] {
@@ -1637,106 +1637,106 @@ namespace EvnoVia
                                 "Prms", "W", "P"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Pmean", "W", "Pmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Pdc", "W", "Pdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                           , new CMeasItemPw333xInstMaxMin(
                                 "Pac", "W", "Pac"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Pfnd", "W", "Pfnd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                       , new CMeasItemPw333xInstMaxMin(
                                 "Srms", "VA", "S"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Smean", "VA", "Smn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Sac", "VA", "Sac"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Sfnd", "VA", "Sfnd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                       , new CMeasItemPw333xInstMaxMin(
                                 "Qrms", "var", "Q"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Qmean", "var", "Qmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                           , new CMeasItemPw333xInstMaxMin(
                                 "Qac", "var", "Qac"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "Qfnd", "var", "Qfnd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                       , new CMeasItemPw333xInstMaxMin(
                                 "PFrms", "", "PF"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "PFmean", "", "PFmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                       , new CMeasItemPw333xInstMaxMin(
                                 "PFac", "", "PFac"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "PFfnd", "", "PFfnd"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem3336_37Deg(
                                 "DEGac", "°", "DEGac"
@@ -1748,31 +1748,31 @@ namespace EvnoVia
                                 "EFF1", "", "EFF1"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_NONE
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333xInstMaxMin(
                                 "EFF2", "", "EFF2"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_NONE
                               , 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333x(
                                 "P.TAV", "W", "PTAV"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333x(
                                 "P.TAVmn", "W", "PTAVmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItemPw333x(
                                 "P.TAVdc", "W", "PTAVdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 0, 1, 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE) 
                     }
                     , new CMeasItemPw333x[] { 
@@ -1780,93 +1780,93 @@ namespace EvnoVia
                                 "IH", "Ah", "IH"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "IH mean", "Ah", "IHmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "IH dc", "Ah", "IHdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                           , new CMeasItem333xInteg(
                                 "IH+dc", "Ah", "PIHdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "IH-dc", "Ah", "MIHdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                       , new CMeasItem333xInteg(
                                 "WH", "Wh", "WP"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "WH mean", "Wh", "WPmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "WH dc", "Wh", "WPdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                           , new CMeasItem333xInteg(
                                 "WH+", "Wh", "PWP"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "WH+mean", "Wh", "PWPmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "WH+dc", "Wh", "PWPdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
 
                           , new CMeasItem333xInteg(
                                 "WH-", "Wh", "MWP"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "WH-mean", "Wh", "MWPmn"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3_0
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                               , new CMeasItem333xInteg(
                                 "WH-dc", "Wh", "MWPdc"
                               , CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1_2_3
                               , 1, 1, 13
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                       , new CMeasItem333xIntegTime(
                                 "TIME", "", "TIME"
                               , 1
-                              , CMeasItem.DISP_ATTR.DISP_ALL
+                              , CMeasItemPw333x.DISP_ATTR.DISP_ALL
                               , CMeasItem.OPTION.NONE)
                     }
                     , new CMeasItemPw333x[]{
@@ -3309,6 +3309,19 @@ namespace EvnoVia
         }
 
 
+
+        /// <summary>
+        /// 設定タブ (index of m_SettingItems)
+        /// </summary>
+        protected enum SETTING
+        {
+            INPUT = 0,
+            DISP,
+            MEAS,
+            HARMONICS,
+            IF,
+            AOUT,
+        }
 
         /// <summary>
         /// 波形チャートの行 (m_InstWave.m_ChartElements)

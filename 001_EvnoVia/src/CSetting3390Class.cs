@@ -604,7 +604,7 @@ namespace EvnoVia
                             new CSettingValue("CT7045", list_padding + "CT7045"),
                             new CSettingValue("CT7046", list_padding + "CT7046"),
                         }, null, sub_index_string,
-                        attr:attr, unit:"F");
+                        attr:attr, decimal_format_string:"F");
                 setting_items[setting_item_index++] = sensor_type;
             }
 

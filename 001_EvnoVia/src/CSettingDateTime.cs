@@ -93,6 +93,8 @@ namespace EvnoVia
             USE_SEC = 1,
             USE_SEC_0 = 2,
             DISABLE_SEND_SETTING = 4,
+            DATE_YEAR = 8,
+            DATE_TIME = 16,
         }
 
         /// <summary>

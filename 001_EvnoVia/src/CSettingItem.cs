@@ -42,6 +42,26 @@ namespace EvnoVia
             DATA_SRC_SHARE = 0x00000800, /// <summary>DataSourceを使い回す</summary>
             DELAY_UPLOAD = 0x00001000, /// <summary>アップロードを遅らせる</summary>
             TRIPLE_SETTING = 0x00002000, /// <summary>横方向に３つ並べられる設定内容を持つ</summary>
+            /// <summary>
+            /// The following attributes mark items for the model classes; none of them is tested
+            /// by the setting items.
+            /// </summary>
+            BROADCAST = 0x00004000,
+            MODE_COMMON = 0x00008000,
+            CM_DATA = 0x00010000,
+            GROUP_LAT = 0x00020000,
+            GROUP_DELIMITER = 0x00040000,
+            IMMEDIATELY_EXEC = 0x00080000,
+            SIMULTANEOUS = 0x00100000,
+            CSV_ONLY = 0x00200000,
+            EXEC_CAN_DELAY = 0x00400000,
+            HAS_CAPTION = 0x00800000,
+            LIST_DISABLE = 0x01000000,
+            DONT_DEFAULT = 0x02000000,
+            FIRST_STEP = 0x04000000,
+            SYNC_CHECK = 0x08000000,
+            CHANGE_INFOMATION = 0x10000000,
+            UPDATE_MEASURE_VALUE = 0x20000000,
 
         }
 

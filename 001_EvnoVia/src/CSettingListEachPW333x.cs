@@ -28,7 +28,7 @@ namespace EvnoVia {
 				CPw3337 pw3337 = (CPw3337)m_CommTarget;
 				Control control = m_Controls[0];
 				if (pw3337 != null) {
-					bool vis = pw3337.SpecialMode.HasFlag(CPw3337.SP_MODE.FAST_DISP_UPDATE_ENABLE);
+					bool vis = ((CPw3337.SP_MODE)pw3337.SpecialMode).HasFlag(CPw3337.SP_MODE.FAST_DISP_UPDATE_ENABLE);
 					if (control != null)
 						control.Visible = vis;
 					if (m_Label != null) {

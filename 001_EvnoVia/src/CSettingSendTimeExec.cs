@@ -64,13 +64,13 @@ namespace EvnoVia
                     // is sent.
                     CSettingDateTime settingDateTime = (CSettingDateTime)m_CommTarget.SearchSettingItem(m_QueryString);
                     int year = (int)((NumericUpDown)settingDateTime.GetSettingControl()).Value;
-                    int month = (int)((NumericUpDown)settingDateTime.GetSettingControl(subIndexX: 1)).Value;
-                    int day = (int)((NumericUpDown)settingDateTime.GetSettingControl(subIndexX: 2)).Value;
-                    int hour = (int)((NumericUpDown)settingDateTime.GetSettingControl(subIndexX: 3)).Value;
-                    int min = (int)((NumericUpDown)settingDateTime.GetSettingControl(subIndexX: 4)).Value;
+                    int month = (int)((NumericUpDown)settingDateTime.GetSettingControl(sub_index_x: 1)).Value;
+                    int day = (int)((NumericUpDown)settingDateTime.GetSettingControl(sub_index_x: 2)).Value;
+                    int hour = (int)((NumericUpDown)settingDateTime.GetSettingControl(sub_index_x: 3)).Value;
+                    int min = (int)((NumericUpDown)settingDateTime.GetSettingControl(sub_index_x: 4)).Value;
                     // This reads the sixth control. The date-time item therefore needs a seconds
                     // column, or the lookup throws and nothing is sent.
-                    int sec = (int)((NumericUpDown)settingDateTime.GetSettingControl(subIndexX: 5)).Value;
+                    int sec = (int)((NumericUpDown)settingDateTime.GetSettingControl(sub_index_x: 5)).Value;
                     // An impossible combination of values throws here and is caught, so no time is
                     // sent.
                     dt = new DateTime(year, month, day, hour, min, sec);

@@ -264,7 +264,7 @@ namespace EvnoVia
                 if (harm_item != null)
                 {
                     HARM_ORD_RANGE range = this.HarmOrd;
-                    uint inc = (range.sel == HARM_ORD_SELECT.ALL) ? 1u : 2u;
+                    uint inc = (range.sel == HARM_ORD_RANGE.ORD_SEL.ALL) ? 1u : 2u;
                     // Normalize runs on a local copy and after inc is chosen, so HarmOrd itself
                     // stays unchanged.
                     range.Normalize(true);
@@ -297,7 +297,7 @@ namespace EvnoVia
                 if (harm_item != null)
                 {
                     HARM_ORD_RANGE range = this.HarmOrd;
-                    uint inc = (range.sel == HARM_ORD_SELECT.ALL) ? 1u : 2u;
+                    uint inc = (range.sel == HARM_ORD_RANGE.ORD_SEL.ALL) ? 1u : 2u;
                     range.Normalize(true);
                     uint ord = range.lower;
                     while (ord <= range.upper)

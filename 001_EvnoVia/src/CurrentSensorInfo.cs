@@ -18,6 +18,10 @@ namespace EvnoVia
             /// in GetAcDcTypeString.
             /// </summary>
             TYPE_NUM,
+            /// <summary>
+            /// 種別なし (not one of the real types)
+            /// </summary>
+            NONE,
         }
 
         /// <summary>

@@ -528,7 +528,7 @@ namespace EvnoVia {
             // A leading plus sign is removed before parsing, because lists hold values without a
             // sign.
             if (decimal.TryParse(setting_strings[0].Replace("+", ""), NumberStyles.Any, ci, out d_value)) {
-                string decimal_format = this.m_DecimalFormatString;
+                string decimal_format = this.g;
                 m_strSetValue[sub_index_x] = d_value.ToString(decimal_format, CultureInfo.InvariantCulture);
             }
 

@@ -11,6 +11,15 @@ namespace EvnoVia {
 		public CFormSizeInformation FormSizeInfo = null;  // Client Form のサイズ情報
 
 		/// <summary>
+		/// 表示欄番号 (index of CCommTarget.m_DispSetting)
+		/// </summary>
+		public enum DISP {
+			NUMERIC = 0,
+			NUMERIC2 = 1,
+			HARM = 2,
+		}
+
+		/// <summary>
 		/// 表示する項目数
 		/// </summary>
 		public int m_DispItemNum;

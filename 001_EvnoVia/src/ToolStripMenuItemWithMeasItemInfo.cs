@@ -91,7 +91,7 @@ namespace EvnoVia
                 CHarmItem harm_item = target.GetMeasHarmItem(item);
                 if (harm_item != null)
                 {
-                    CMeasItem meas_item = harm_item.GetHarmMeasItem(target, CHARM_MODE_TYPE.MODE0);
+                    CMeasItem meas_item = harm_item.GetHarmMeasItem(target, (int)HARM_ITEM_TYPE.ITEM_LEVEL);
                     
                     bool disp_id = true;
                     // The query string uses the channel label with its ID shown, while the display

@@ -225,7 +225,7 @@ namespace EvnoVia
         public CMeasItemPw3335Tav(string label, string meas_unit, string meas_q_label, int data_type_num = (int)DATA_TYPE.TYPE_NUM, int da_output_num = 2, int vda_output_num = 1, DISP_ATTR disp_attr = DISP_ATTR.DISP_ALL)
             : base(
             label, meas_unit, meas_q_label,
-            CH_ATTR_PW333x.CH_ATTR_NONE, data_type_num, da_output_num, vda_output_num, disp_attr, (data_type_num > 1 ? OPTION.ENALBE_TYPE_SEL : OPTION.NONE))
+            CH_ATTR_PW333x.CH_ATTR_NONE, data_type_num, da_output_num, vda_output_num, disp_attr, (data_type_num > 1 ? OPTION.ENABLE_TYPE_MENU_FOR_DISP_ITEM : OPTION.NONE))
         {
             m_ChNum = 1;
         }
@@ -573,6 +573,22 @@ namespace EvnoVia
     /// <summary>PW3335用 アナログ出力に出力設定したデータ項目とIRANGEを設定する設定項目</summary>
     public class CSettingDaOutputItemAndIRangeForPw3335 : CSettingComplexItem
     {
+        /// <summary>
+        /// The child order matters: element 0 is the DA item selection (":AOUT:ITEM:" + da_name)
+        /// and element 1 is its current range (":AOUT:IRAN:" + da_name), chosen from the current
+        /// range list of the menu's target.
+        /// </summary>
+        public CSettingDaOutputItemAndIRangeForPw3335(string disp_label, string da_name, ContextMenuStripForDispItemSel da_item_menu, CSettingItem.ATTRIUTE attr = CSettingItem.ATTRIUTE.NONE) :
+            base(disp_label, new CSettingItem[]{
+                new CSettingContextMenuItem(disp_label, ":AOUT:ITEM:" + da_name, null, new ContextMenuStripAddInfo[]{ da_item_menu }, null, attr),
+                new CSettingListItem(disp_label, ":AOUT:IRAN:" + da_name, null, da_item_menu.m_CommTarget.CurrentRangeList, null, null, attr),
+                }, CSettingItem.ATTRIUTE.NONE)
+        {
+            Control data_item_sel_control = ((CSettingContextMenuItem)(m_SettingItems[0])).m_Controls[0];
+            data_item_sel_control.EnabledChanged += new EventHandler(data_item_sel_control_EnabledChanged);
+            data_item_sel_control.TextChanged += new EventHandler(data_item_sel_control_TextChanged);
+        }
+
         /// <summary>
         /// 項目選択ドロップダウンリストのEnabledが変更となった時に呼ばれるイベントハンドラ
         /// </summary>
