@@ -2846,6 +2846,9 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
         /// </summary>
         public void Information_Clear()
         {
+            // サンプリングレートは通信スレッド開始時にのみ設定されるので引き継ぐ
+            string strSamplingRate = m_MeasurementInformationList.SamplingRate;
+
             // 取得値情報
             m_MeasurementInformationList.MeasurementInformationList.Clear();
             m_MeasurementInformationList.MeasurementInformationList = null;
@@ -2880,6 +2883,7 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
 
             // 取得値情報
             m_MeasurementInformationList = new DT_MeasurementInformationList();
+            m_MeasurementInformationList.SamplingRate = strSamplingRate;
 
             // パワー情報
             m_PowerInfomationList = new DT_PowerInformationList(m_ConditionSetting);
