@@ -171,9 +171,11 @@ namespace EvnoVia
                 int num = 0;
 
                 NumericUpDown year_num = new NumericUpDown();
-                year_num.DataBindings.Add("Value", this, "SettingYear");
+                // The range is set before binding: Mono pushes the bound year at once, and it lies
+                // outside the default range 0..100.
                 year_num.Minimum = year_range.Value.start_year;
                 year_num.Maximum = year_range.Value.end_year;
+                year_num.DataBindings.Add("Value", this, "SettingYear");
                 year_num.TextAlign = HorizontalAlignment.Center;
                 year_num.ValueChanged += new EventHandler(numudYear_ValueChanged);
                 m_Controls[num++] = year_num;
