@@ -18,6 +18,8 @@ namespace PW.Tests
     /// MeasDataForIEC62301 over, and the end-judgement step (EndJudgementProc) whenever
     /// IsEndJudgement asks for it.
     /// </summary>
+    /// <remarks>The judgements are singletons that the main window's Close clears, so not in parallel with the windows.</remarks>
+    [Collection("Windows")]
     public class MeasurementServiceTests
     {
         private const long Rate = 1000;
