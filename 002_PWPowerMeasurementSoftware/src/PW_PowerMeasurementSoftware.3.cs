@@ -346,10 +346,17 @@ namespace PW_PowerMeasurementSoftware
             // 次回起動時用に保持
             global::PW_PowerMeasurementSoftware.Properties.Settings.Default.ConnectTargets = this.m_CommSaveTargets;
 
-            ChangeVoltRange();
             if (target.IsAliveTarget())
             {
+                // 電力計の初期設定(SetUpIEC62301Test)が済んでから、電源電圧に合わせて電圧レンジを設定する
+                this.m_RequestForSettingUpdate = true;
                 this.StartDataReceiveThread();
+                while (this.IsCommActive && this.m_RequestForSettingUpdate)
+                {
+                    Thread.Sleep(DISP_UPDATE_PERIOD);
+                    Application.DoEvents();
+                }
+                ChangeVoltRange();
             }
         }
 
@@ -359,6 +366,7 @@ namespace PW_PowerMeasurementSoftware
         private void SetIrangeList(CCommTarget target)
         {
             cmbbxIRange.Items.Clear();
+            cmbbxIRange.DisplayMember = "Label";
             if (target == null || target.CurrentRangeList == null)
             {
                 return;
@@ -581,7 +589,7 @@ namespace PW_PowerMeasurementSoftware
                         }
                         break;
                 }
-                this.Invalidate();
+                this.BeginInvoke(new MethodInvoker(this.Invalidate));
             }
             catch (Exception ex)
             {

@@ -77,7 +77,11 @@ namespace HPdf
         public void SetCompressionMode(uint mode) { Native.HPDF_SetCompressionMode(m_Handle, mode); }
         public void UseJPEncodings() { Native.HPDF_UseJPEncodings(m_Handle); }
         public void UseJPFonts() { Native.HPDF_UseJPFonts(m_Handle); }
-        public HPdfFont GetFont(string font_name, string encoding_name) { return new HPdfFont(Native.HPDF_GetFont(m_Handle, font_name, encoding_name)); }
+        /// <summary>
+        /// A font by name. Older libharu releases spell the Mincho fonts "MS-Mincyo"; Debian's
+        /// libhpdf-2.3.0 knows them only as "MS-Mincho", and an unknown name spoils the document.
+        /// </summary>
+        public HPdfFont GetFont(string font_name, string encoding_name) { return new HPdfFont(Native.HPDF_GetFont(m_Handle, font_name.Replace("Mincyo", "Mincho"), encoding_name)); }
         public HPdfPage AddPage() { return new HPdfPage(Native.HPDF_AddPage(m_Handle)); }
         public HPdfImage LoadPngImageFromFile(string filename) { return new HPdfImage(Native.HPDF_LoadPngImageFromFile(m_Handle, filename)); }
 

@@ -1205,7 +1205,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
 					}
 				}
 				// Requests a repaint for every notification, including the ones dropped above.
-				this.Invalidate();
+				this.BeginInvoke(new MethodInvoker(this.Invalidate));
 			}
 			catch (System.ObjectDisposedException ex)
 			{

@@ -661,7 +661,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 }
 
                 // Asks for a repaint of the form after the cells change.
-                Invalidate();
+                BeginInvoke(new MethodInvoker(Invalidate));
             }
             catch (ObjectDisposedException odex)
             {
