@@ -25,7 +25,7 @@ namespace PW.Tests
         private const long Rate = 1000;
 
         /// <summary>Starts a test with one algorithm enabled (null: the manual stop method).</summary>
-        private static MeasurementService Start(string algorithm, int maxTimeSec = 7200)
+        internal static MeasurementService Start(string algorithm, int maxTimeSec = 7200)
         {
             var setting = new ExaminationConditionSetting();
             setting.Cond.MEASURE_END_PATTERN_TYPE = algorithm == null ? 1 : 0;
@@ -69,7 +69,7 @@ namespace PW.Tests
         /// Feeds one sample a second of power(hours) until the test ends; returns the second it
         /// ended at, or 0 when it has not ended after maxSamples.
         /// </summary>
-        private static int Run(MeasurementService service, Func<double, double> power, int maxSamples = 7200)
+        internal static int Run(MeasurementService service, Func<double, double> power, int maxSamples = 7200)
         {
             var target = new CCommTarget();
             MeasDataForIEC62301 data = target.IEC62301Data;

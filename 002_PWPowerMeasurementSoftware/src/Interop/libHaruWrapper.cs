@@ -64,10 +64,11 @@ namespace PW_PowerMeasurementSoftware.Interop
                 page.Stroke();
                 return;
             }
+            // The colour is set before the path begins: libharu refuses it inside a path.
+            page.SetRGBFill(fillColor.r, fillColor.g, fillColor.b);
             page.Rectangle(Math.Min(x1, x2), Math.Min(y1, y2), Math.Abs(x2 - x1), Math.Abs(y2 - y1));
             if (strokeFill == EmPDF.STROKEFILL_TYPE.strokefilltype_Fill)
             {
-                page.SetRGBFill(fillColor.r, fillColor.g, fillColor.b);
                 page.FillStroke();
             }
             else

@@ -432,7 +432,7 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
                 (m_MeasurementService.m_ConditionSetting.Cond.MEASURE_END_PATTERN_TYPE == 0 &&
                     m_MeasurementService.m_ConditionSetting.Cond.SamplingMethod3_SP1_Enabled))
             {
-                TimeSpan tsMeasurementTime = new TimeSpan(m_MeasurementService.m_ConditionSetting.Cond.CYCLETIME * 10000000);
+                TimeSpan tsMeasurementTime = new TimeSpan(m_MeasurementService.m_ConditionSetting.Cond.CYCLETIME * 10000000L);
                 return string.Format("{0:D2}:{1:D2}:{2:D2}", (int)tsMeasurementTime.TotalHours, tsMeasurementTime.Minutes, tsMeasurementTime.Seconds); 
             }
             else
