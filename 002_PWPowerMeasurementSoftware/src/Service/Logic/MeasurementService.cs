@@ -1557,7 +1557,7 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
                 MeasurementInformationList.StopErrorContent = GetPDFReportSTATUSString(LogOperation.MachineOperationType.Finish, Resources.STR_LOG_TIMELIMITFINISH_AUTO_TIMELIMIT);
                 long dummy_measure = 0;
 
-                dummy_measure = m_ConditionSetting.Cond.MEASURE_MAXTIME * 10000000;
+                dummy_measure = m_ConditionSetting.Cond.MEASURE_MAXTIME * 10000000L;
 
 
                 TimeSpan lTimeMEASURE_MAXTIME = new TimeSpan(dummy_measure);
