@@ -972,7 +972,7 @@ namespace PW_PowerMeasurementSoftware
                     return;
                 }
                 m_MeasurementService.m_ConditionSetting.Cond.strOutPutFolder = dialog.OutputFolderName;
-                string output_pdf_folder_name = "\\" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
+                string output_pdf_folder_name = Path.DirectorySeparatorChar + DateTime.Now.ToString("yyyyMMdd_HHmmss");
                 SaveScreenShot(dialog.OutputFolderName + output_pdf_folder_name);
             }
         }
@@ -992,7 +992,7 @@ namespace PW_PowerMeasurementSoftware
                     // the folder already exists.
                     Directory.CreateDirectory(output_path);
                 }
-                string file_name = output_path + "\\MainScreen.png";
+                string file_name = Path.Combine(output_path, "MainScreen.png");
                 BMP_frmMain.Save(file_name, ImageFormat.Png);
                 BMP_frmMain.Dispose();
 
@@ -1001,7 +1001,7 @@ namespace PW_PowerMeasurementSoftware
                 if (m_frmMeasureTarget != null && !m_frmMeasureTarget.IsClosing)
                 {
                     Bitmap BMP_frmMeasureTarget = m_frmMeasureTarget.CaptureScreenShot();
-                    file_name = output_path + "\\MeasureTarget.png";
+                    file_name = Path.Combine(output_path, "MeasureTarget.png");
                     BMP_frmMeasureTarget.Save(file_name, ImageFormat.Png);
                     BMP_frmMeasureTarget.Dispose();
                 }
@@ -1009,7 +1009,7 @@ namespace PW_PowerMeasurementSoftware
                 if (m_frmSupplyVoltage != null && !m_frmSupplyVoltage.IsClosing)
                 {
                     Bitmap BMP_frmSupplyVoltage = m_frmSupplyVoltage.CaptureScreenShot();
-                    file_name = output_path + "\\SupplyVoltage.png";
+                    file_name = Path.Combine(output_path, "SupplyVoltage.png");
                     BMP_frmSupplyVoltage.Save(file_name, ImageFormat.Png);
                     BMP_frmSupplyVoltage.Dispose();
                 }
@@ -1017,7 +1017,7 @@ namespace PW_PowerMeasurementSoftware
                 if (m_frmStopFactorValue != null && !m_frmStopFactorValue.IsClosing)
                 {
                     Bitmap BMP_frmStopFactorValue = m_frmStopFactorValue.CaptureScreenShot();
-                    file_name = output_path + "\\StopFactor.png";
+                    file_name = Path.Combine(output_path, "StopFactor.png");
                     BMP_frmStopFactorValue.Save(file_name, ImageFormat.Png);
                     BMP_frmStopFactorValue.Dispose();
                 }
