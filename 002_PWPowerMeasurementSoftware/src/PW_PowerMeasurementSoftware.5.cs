@@ -692,6 +692,8 @@ namespace PW_PowerMeasurementSoftware
             {
                 return;
             }
+            // 制限時間の確認で「はい」なら制限時間が変わったので、条件を読み直す
+            condition = GetConditionSetting();
 
             // 試験開始の準備中は測定値を取り込まない
             m_MeasurementService.TestStartFlag = true;
@@ -896,7 +898,7 @@ namespace PW_PowerMeasurementSoftware
                 if (rs == DialogResult.Yes)
                 {
                     if (!chk_numUDMeasTimeLimitValue(
-                        (decimal)ts_Comp.TotalHours, (decimal)ts_Comp.Minutes, (decimal)ts_Comp.Seconds))
+                        (decimal)(int)ts_Comp.TotalHours, (decimal)ts_Comp.Minutes, (decimal)ts_Comp.Seconds))
                     {
                         return true;
                     }
@@ -909,7 +911,7 @@ namespace PW_PowerMeasurementSoftware
                         new System.EventHandler(this.numUDMeasTimeLimit_M_ValueChanged);
                     this.numUDMeasTimeLimit_sec.ValueChanged -=
                         new System.EventHandler(this.numUDMeasTimeLimit_sec_ValueChanged);
-                    numUDMeasTimeLimit_H.Value = (decimal)ts_Comp.TotalHours;
+                    numUDMeasTimeLimit_H.Value = (decimal)(int)ts_Comp.TotalHours;
                     numUDMeasTimeLimit_M.Value = (decimal)ts_Comp.Minutes;
                     numUDMeasTimeLimit_sec.Value = (decimal)ts_Comp.Seconds;
                     this.numUDMeasTimeLimit_sec.ValueChanged +=

@@ -42,8 +42,11 @@ namespace PW.Tests
             return true;
         }
 
-        [Fact]
-        public void MainWindow_StartsATestWithReadingsAndStopsItByHand()
+        /// <summary>
+        /// Starts the stand-in meter with a steady 1.5 W reading, registers it as the connect dialog leaves it,
+        /// opens the main window, waits for a live reading, runs body and closes the window.
+        /// </summary>
+        static void RunWithMainWindow(Action<MainWindow, MeasurementService, Button> body)
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "230.00 0.012500 1.5000 0.5217 50.000 1.414 2.500 0.50\n");
@@ -70,6 +73,8 @@ namespace PW.Tests
                 var targets = new CCommTargets(1);
                 targets.SetTarget(0, checkedTarget);
                 Settings.Default.ConnectTargets = targets;
+                // A start after the first: the first one's settings upgrade would drop the meter registered here.
+                Settings.Default.IsUpgrade = true;
 
                 form = new MainWindow();
                 form.Show();
@@ -81,22 +86,7 @@ namespace PW.Tests
                 // A live reading arrives with auto update on.
                 Assert.True(PumpUntil(() => service.bAutoUpdate && target.IEC62301Data.m_TestTargetData.m_Power.GetMeasValue(0, 0) == 1.5));
 
-                // Manual stop: no time limit question. Start, readings are collected, then Stop.
-                Field<ComboBox>(form, "cmbbxTestStopMethod").SelectedIndex = (int)EmMeasurement.TEST_STOPMETHOD.StopConditionManual;
-                Button btnTestControl = Field<Button>(form, "btnTestControl");
-                btnTestControl.PerformClick();
-                Assert.Equal(Resources.IDS_STOP, btnTestControl.Tag);
-                Assert.True(PumpUntil(() => service.MeasurementInformationList.MeasurementInformationList.Count >= 3));
-                Assert.Contains(service.StatusExamination, new[] { EmMeasurement.STS_EXAMINATION.WARMUP, EmMeasurement.STS_EXAMINATION.MEASURE });
-                Assert.Equal(1.5, service.MeasurementInformationList.MeasurementInformationList[0].Power, 6);
-
-                long before = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
-                btnTestControl.PerformClick();
-                Assert.Equal(EmMeasurement.STS_EXAMINATION.SUSPEND, service.StatusExamination);
-                Assert.InRange(service.MeasureEndTime, before, DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond);
-                Assert.Equal(Resources.IDS_START, btnTestControl.Tag);
-                Assert.True(Field<GroupBox>(form, "grpbxPowerMeter").Enabled);
-                Assert.True(Field<Button>(form, "btnClose").Enabled);
+                body(form, service, Field<Button>(form, "btnTestControl"));
                 Assert.Empty(errors);
             }
             finally
@@ -115,6 +105,77 @@ namespace PW.Tests
                 meter.Stop();
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void MainWindow_StartsATestWithReadingsAndStopsItByHand()
+        {
+            RunWithMainWindow((form, service, btnTestControl) =>
+            {
+                // Manual stop: no time limit question. Start, readings are collected, then Stop.
+                Field<ComboBox>(form, "cmbbxTestStopMethod").SelectedIndex = (int)EmMeasurement.TEST_STOPMETHOD.StopConditionManual;
+                btnTestControl.PerformClick();
+                Assert.Equal(Resources.IDS_STOP, btnTestControl.Tag);
+                Assert.True(PumpUntil(() => service.MeasurementInformationList.MeasurementInformationList.Count >= 3));
+                Assert.Contains(service.StatusExamination, new[] { EmMeasurement.STS_EXAMINATION.WARMUP, EmMeasurement.STS_EXAMINATION.MEASURE });
+                Assert.Equal(1.5, service.MeasurementInformationList.MeasurementInformationList[0].Power, 6);
+
+                long before = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+                btnTestControl.PerformClick();
+                Assert.Equal(EmMeasurement.STS_EXAMINATION.SUSPEND, service.StatusExamination);
+                Assert.InRange(service.MeasureEndTime, before, DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond);
+                Assert.Equal(Resources.IDS_START, btnTestControl.Tag);
+                Assert.True(Field<GroupBox>(form, "grpbxPowerMeter").Enabled);
+                Assert.True(Field<Button>(form, "btnClose").Enabled);
+            });
+        }
+
+        [Fact]
+        public void MainWindow_YesOnTheTimeLimitPromptRunsTheTestWithTheTimeTheAlgorithmsNeed()
+        {
+            RunWithMainWindow((form, service, btnTestControl) =>
+            {
+                // Automatic stop with SAE alone (list index 4) and a 0:15:00 limit, shorter than SAE needs.
+                Field<ComboBox>(form, "cmbbxTestStopMethod").SelectedIndex = 0;
+                CheckedListBox algorithms = Field<CheckedListBox>(form, "checkedListBox1");
+                for (int i = 0; i < algorithms.Items.Count; i++)
+                {
+                    algorithms.SetItemChecked(i, i == 4);
+                }
+                NumericUpDown h = Field<NumericUpDown>(form, "numUDMeasTimeLimit_H"), m = Field<NumericUpDown>(form, "numUDMeasTimeLimit_M"), sec = Field<NumericUpDown>(form, "numUDMeasTimeLimit_sec");
+                m.Value = 15;
+                h.Value = 0;
+                sec.Value = 0;
+
+                // Answers the prompt with Yes.
+                var answer = new System.Windows.Forms.Timer { Interval = 100 };
+                bool asked = false;
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f != form && f.Modal)
+                        {
+                            asked = true;
+                            f.DialogResult = DialogResult.Yes;
+                            break;
+                        }
+                    }
+                };
+                answer.Start();
+                btnTestControl.PerformClick();
+                answer.Dispose();
+
+                TimeSpan needed = service.GetTotalTime_Max();
+                Assert.True(asked);
+                Assert.True(needed > new TimeSpan(0, 15, 0));
+                Assert.Equal(Resources.IDS_STOP, btnTestControl.Tag);
+                Assert.Equal(new[] { (decimal)(int)needed.TotalHours, needed.Minutes, needed.Seconds }, new[] { h.Value, m.Value, sec.Value });
+                Assert.Equal((long)needed.TotalSeconds, (long)service.m_ConditionSetting.Cond.MEASURE_MAXTIME);
+
+                btnTestControl.PerformClick();
+                Assert.Equal(EmMeasurement.STS_EXAMINATION.SUSPEND, service.StatusExamination);
+            });
         }
     }
 }
