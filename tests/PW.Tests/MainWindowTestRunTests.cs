@@ -19,7 +19,8 @@ namespace PW.Tests
 {
     /// <summary>
     /// The main window, started with a meter registered as the connect dialog leaves it, shows live
-    /// readings of the stand-in meter, and its Start/Stop button runs a test and stops it by hand.
+    /// readings of the stand-in meter, and its Start/Stop button runs a test and stops it by hand; Yes on the
+    /// time-limit prompt runs the test with the limit the ticked algorithms need.
     /// </summary>
     [Collection("Windows")]
     public class MainWindowTestRunTests
