@@ -500,9 +500,9 @@ namespace EvnoVia
 
                     //--
                     string[] com_ret = result.Split(',');
-                    // From here on, the number of fields in the reply, not the length of the
-                    // output list, drives the loop.
-                    qitem_num = com_ret.GetLength(0);
+                    // From here on, the smaller of the reply field count and the output list
+                    // length drives the loop.
+                    qitem_num = Math.Min(com_ret.GetLength(0), m_MeasQOutputList.GetLength(0));
 
                     lock (m_MeasDataSync)
                     {
@@ -524,6 +524,7 @@ namespace EvnoVia
                 // A zero timestamp marks the stored values as not belonging to any valid
                 // measurement.
                 m_MeasValueTimeStamp = new DateTime(0);
+                ret = false;
                 ClearMeasItemsValue();
                 // Only when the target is already in ERROR status are the values replaced with the
                 // data-error marker for each channel, type and order.
@@ -956,7 +957,7 @@ namespace EvnoVia
                         new CSettingValue(1, silentSymbol3+"RMS","F"),
                         new CSettingValue(2, silentSymbol3+"MEAN","F"),
                         new CSettingValue(3, "  MEAN+FILTER","F"),
-                    },"OFF", null, CSettingItem.ATTRIUTE.NONE, "F"),
+                    },"1", null, CSettingItem.ATTRIUTE.NONE, "F"),
                 new CSettingAveAnyNum(Resources.STR_AVERAGING,":AVER",":AVERAGING",1),
                 new CSettingListItem(Resources.STR_POWER_FREQ,":WCL",":WCLOCK",
                     new ArrayList{
