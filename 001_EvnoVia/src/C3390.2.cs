@@ -90,9 +90,9 @@ namespace EvnoVia
 			bool ret = true;
 			int num_norm = 0;
 			int num_harm = 0;
-			// The order step is 1 when EVEN is selected and 2 otherwise. The response parser below
+			// The order step is 2 when EVEN or ODD is selected and 1 otherwise. The response parser below
 			// walks orders with the same step, so both must agree.
-			int INCORD = (m_HarmOrd.sel == HARM_ORD_RANGE.ORD_SEL.EVEN) ? 1 : 2;
+			int INCORD = (m_HarmOrd.sel == HARM_ORD_RANGE.ORD_SEL.EVEN || m_HarmOrd.sel == HARM_ORD_RANGE.ORD_SEL.ODD) ? 2 : 1;
 
 			try
 			{
@@ -648,7 +648,7 @@ namespace EvnoVia
 															mqrsp[HarmNum].use_type = USE_TYPE.NONE;
 															// 実際には値が来ないが、順番に注意
 															HARM_ORD_RANGE order_tmp = m_HarmOrd;
-															int increment = (order_tmp.sel == HARM_ORD_RANGE.ORD_SEL.EVEN) ? 1 : 2;
+															int increment = (order_tmp.sel == HARM_ORD_RANGE.ORD_SEL.EVEN || order_tmp.sel == HARM_ORD_RANGE.ORD_SEL.ODD) ? 2 : 1;
 															if (order_tmp.sel == HARM_ORD_RANGE.ORD_SEL.EVEN)
 															{
 																if (order_tmp.lower % 2 != 0)
