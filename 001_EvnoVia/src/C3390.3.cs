@@ -600,6 +600,7 @@ namespace EvnoVia
             }
             catch (Exception err)
             {
+                success = false;
                 Console.WriteLine("C3390.DownloadCsvSetting():" + err.Message + "\n" + err.TargetSite?.ToString());
             }
             return success;
@@ -693,7 +694,7 @@ namespace EvnoVia
             catch (Exception err)
             {
                 Console.WriteLine("C3390.LoadSettingFile():" + err.Message + "\n" + err.TargetSite?.ToString());
-                return success;
+                return false;
             }
             finally
             {
