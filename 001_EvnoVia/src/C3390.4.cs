@@ -190,7 +190,7 @@ namespace EvnoVia
 
                 new CSettingDateTime(Resources.STR_REAL_TIME_START_TIME, ":STIM:STAR", ":STIME:STARTTIME",
                             DateTime.Now, new CSettingDateTime.YEAR_RANGE(2000, 2079)),
-                new CSettingDateTime(Resources.STR_REAL_TIME_END_TIME, ":STIM:STOP", ":STIME:STARTTIME",
+                new CSettingDateTime(Resources.STR_REAL_TIME_END_TIME, ":STIM:STOP", ":STIME:STOP",
                             DateTime.Now, new CSettingDateTime.YEAR_RANGE(2000, 2079)),
 
             };
@@ -248,7 +248,7 @@ namespace EvnoVia
                 new CSettingLabelItem(      string.Empty, new string[]{""}),
                 new CSettingLabelItem(      string.Empty, new string[]{ Resources.STR_MEDIA, Resources.STR_SAVE_FOLDER }),
                 new CSettingComplexItem(Resources.STR_MANUAL_SAVE_SETTING, new CSettingItem[]
-                    { new CSettingListItem(Resources.STR_MEDIA, ":SAVE:MEDI", ":SAVE:MADIA", new ArrayList()
+                    { new CSettingListItem(Resources.STR_MEDIA, ":SAVE:MEDI", ":SAVE:MEDIA", new ArrayList()
                             {   new CSettingValue("CARD",   list_padding + Resources.STR_CF_CARD),
                                 new CSettingValue("MEMORY", list_padding + Resources.STR_USB_MEMORY) },
                             "CARD", null, CSettingItem.ATTRIUTE.NONE, "F"),
@@ -263,7 +263,7 @@ namespace EvnoVia
                     { new CSettingListItem(Resources.STR_MEDIA, ":CARD:AUTO:SAVE", ":SAVE:AUTO:SAVE", new ArrayList()
                             {   new CSettingValue("OFF",    list_padding + "OFF"),
                                 new CSettingValue("ON",     list_padding + "ON") },
-                            "CARD", null, CSettingItem.ATTRIUTE.REFLECT_OTHER, "F"),
+                            "OFF", null, CSettingItem.ATTRIUTE.REFLECT_OTHER, "F"),
                       new CSettingDispFolderTextBox(Resources.STR_AUTO_SAVE_FOLDER, ":SAVE:AUTO:FOLD", ":SAVE:AUTO:FOLDERNAME", 
                                "HI3390", null, CSettingItem.ATTRIUTE.NONE, 8)},
                     CSettingItem.ATTRIUTE.ALWAYS_ENABLE),
@@ -342,7 +342,7 @@ namespace EvnoVia
                                         new CSettingValue("10MIN", list_padding + "10min"),
                                         new CSettingValue("30MIN", list_padding + "30min"),
                                         new CSettingValue("60MIN", list_padding + "60min") },
-                                    "WIRING", null, CSettingItem.ATTRIUTE.ALWAYS_ENABLE, "F"),
+                                    "ON", null, CSettingItem.ATTRIUTE.ALWAYS_ENABLE, "F"),
 
                 new CSettingListItem(Resources.STR_START_SCREEN, ":DISP:SET:STAR", ":DISPLAY:SET:STARTING",    // PW3390
                                         new ArrayList( ) { 
