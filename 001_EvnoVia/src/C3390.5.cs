@@ -66,7 +66,7 @@ namespace EvnoVia
                                 new CSettingValue("1", list_padding + "1V"),
                                 new CSettingValue("5", list_padding + "5V"),
                                 new CSettingValue("10", list_padding + "10V")
-                                }, "5V", null, CSettingItem.ATTRIUTE.NONE, "F0"),
+                                }, "5", null, CSettingItem.ATTRIUTE.NONE, "F0"),
                             // スケーリング
                             new CSettingNumUD(Properties.Resources.STR_VT_RATIO, ":EXTA:SCAL", ":EXTERNALINA:SCALE", 1, null,
                                         new CSettingNumUD.NUM_UD_RANGE(0.01M, 999999.00M, 0.01M, 2), CSettingItem.ATTRIUTE.NONE)
@@ -97,7 +97,7 @@ namespace EvnoVia
                                 new CSettingValue("1", list_padding + "1V"),
                                 new CSettingValue("5", list_padding + "5V"),
                                 new CSettingValue("10", list_padding + "10V")
-                                }, "5V", null, CSettingItem.ATTRIUTE.NONE, "F0"),
+                                }, "5", null, CSettingItem.ATTRIUTE.NONE, "F0"),
                             // スケーリング
                             new CSettingNumUD(Properties.Resources.STR_VT_RATIO, ":EXTB:SCAL", ":EXTERNALINB:SCALE", 1, null, 
                                         new CSettingNumUD.NUM_UD_RANGE(0.01M, 999999.00M, 0.01M, 2), CSettingItem.ATTRIUTE.NONE)
@@ -298,12 +298,13 @@ namespace EvnoVia
         public override bool UploadSetting ()
         {
             bool ret = false;
+            bool already_open = true;
 
             try
             {
                 // The open state is remembered before Open so that the matching Close runs only
                 // for a connection made here.
-                bool already_open = m_Opened;
+                already_open = m_Opened;
                 if (m_Opened == false)
                 {
                     Open();
@@ -355,6 +356,11 @@ namespace EvnoVia
             catch (Exception ex)
             {
                 Console.WriteLine ("C3390.UploadSetting():" + ex.Message + "\n" + ex.TargetSite ?.ToString ());
+                ret = false;
+                if (already_open == false)
+                {
+                    Close ();
+                }
             }
             return ret;
         }
@@ -428,6 +434,7 @@ namespace EvnoVia
             catch (Exception ex)
             {
                 Console.WriteLine("C3390.UploadCsvSetting():" + ex.Message + "\n" + ex.TargetSite?.ToString());
+                ret = false;
             }
             return ret;
         }

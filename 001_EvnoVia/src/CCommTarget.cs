@@ -2185,12 +2185,13 @@ namespace EvnoVia
         public virtual bool DownloadSetting(int grp = -1, bool regular_update = false)
         {
             bool ret_val = false;
+            bool opened = true;
             try
             {
                 System.Console.WriteLine("CCommTarget.DownloadSetting: Start");
                 // If the caller already opened the link, it stays open; the method closes only
                 // what it opened itself.
-                bool opened = m_Opened;
+                opened = m_Opened;
                 if (!opened)
                 {
                     Open();
@@ -2233,6 +2234,11 @@ namespace EvnoVia
             catch (Exception e)
             {
                 System.Console.WriteLine("CCommTarget.DownloadSetting():" + e.Message + "\n" + e.TargetSite);
+                ret_val = false;
+                if (!opened)
+                {
+                    Close();
+                }
             }
             return ret_val;
         }
@@ -2298,9 +2304,10 @@ namespace EvnoVia
         public virtual bool UploadSetting()
         {
             bool ret_val = false;
+            bool opened = true;
             try
             {
-                bool opened = m_Opened;
+                opened = m_Opened;
                 if (!opened)
                 {
                     Open();
@@ -2337,6 +2344,11 @@ namespace EvnoVia
             catch (Exception e)
             {
                 System.Console.WriteLine("CCommTarget.UploadSetting():" + e.Message + "\n" + e.TargetSite);
+                ret_val = false;
+                if (!opened)
+                {
+                    Close();
+                }
             }
             return ret_val;
         }
@@ -2545,6 +2557,7 @@ namespace EvnoVia
             catch (Exception e)
             {
                 System.Console.WriteLine("CCommTarget.LoadSettingFile():" + e.Message + "\n" + e.TargetSite);
+                ret_val = false;
             }
             finally
             {
@@ -3727,6 +3740,7 @@ namespace EvnoVia
             catch (Exception e)
             {
                 System.Console.WriteLine("CCommTarget.LoadSettingFile():" + e.Message + "\n" + e.TargetSite);
+                ret_val = false;
             }
             finally
             {
