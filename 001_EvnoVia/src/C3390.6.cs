@@ -84,8 +84,9 @@ namespace EvnoVia
             }
             catch (System.Exception e)
             {
-                // Errors are only logged; the method still returns true.
+                // Errors are logged and the method returns false.
                 System.Console.WriteLine("C3390.SeveSetting():" + e.Message + "\n" + e.TargetSite); 
+                bRet = false;
             }
             return bRet;
         }
@@ -299,7 +300,7 @@ namespace EvnoVia
             {
                 _wiring = GetWiringSetting4InstrumentSetting;
             }
-            INTEG_MODE[] _integ_mode = m_IntegMode;
+            INTEG_MODE[] _integ_mode = (m_IntegMode == null) ? null : (INTEG_MODE[])m_IntegMode.Clone();
             // 2012/06/16 CHANGE BEGIN; DA出力はインストルメント積算部には既適用
             if (m_IntegModeSetting != null)
             {
