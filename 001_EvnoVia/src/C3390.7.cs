@@ -343,11 +343,11 @@ namespace EvnoVia
         public override bool ExecZeroAdjust()
         {
             bool result = false;
+            bool wasOpen = m_Opened;
             try
             {
                 // The connection is opened only if it was closed, and only a connection opened
                 // here is closed again.
-                bool wasOpen = m_Opened;
                 if (!wasOpen) { Open(); }
                 // The measurement screen is selected in the same command as the zero adjustment.
                 if (m_Opened && SendCommand(":DISP:KEY MEAS;:DEMAG") > 0)
@@ -368,11 +368,14 @@ namespace EvnoVia
                         result = true;
                     }
                 }
-                if (!wasOpen) { Close(); }
             }
             catch (Exception ex)
             {
                 Console.WriteLine("C3390.ExecZeroAdjust: err: {0}", ex);
+            }
+            finally
+            {
+                if (!wasOpen) { Close(); }
             }
             return result;
         }
@@ -385,12 +388,13 @@ namespace EvnoVia
         internal bool ExecMotorZeroAdjust()
         {
             bool result = false;
+            bool wasOpen = true;
             try
             {
                 // Without the motor option this does nothing and returns false.
                 if (m_OptInfo.HasFlag(CCommTarget.OPT_INFO.MOTOR))
                 {
-                    bool wasOpen = m_Opened;
+                    wasOpen = m_Opened;
                     if (!wasOpen) { Open(); }
                     if (m_Opened)
                     {
@@ -414,12 +418,15 @@ namespace EvnoVia
                             }
                         }
                     }
-                    if (!wasOpen) { Close(); }
                 }
             }
             catch (Exception ex)
             {
                 Console.WriteLine("C3390.ExecMotorZeroAdjust: err: {0}", ex);
+            }
+            finally
+            {
+                if (!wasOpen) { Close(); }
             }
             return result;
         }
@@ -432,11 +439,12 @@ namespace EvnoVia
         internal bool ExecMotorPhaseZeroAdjust(bool is_clear = false)
         {
             bool result = false;
+            bool wasOpen = true;
             try
             {
                 if (m_OptInfo.HasFlag(CCommTarget.OPT_INFO.MOTOR))
                 {
-                    bool wasOpen = m_Opened;
+                    wasOpen = m_Opened;
                     if (!wasOpen) { Open(); }
                     if (m_Opened)
                     {
@@ -460,12 +468,15 @@ namespace EvnoVia
                             }
                         }
                     }
-                    if (!wasOpen) { Close(); }
                 }
             }
             catch (Exception ex)
             {
                 Console.WriteLine("C3390.ExecMotorPhaseZeroAdjust: err: {0}", ex);
+            }
+            finally
+            {
+                if (!wasOpen) { Close(); }
             }
             return result;
         }
@@ -763,8 +774,10 @@ namespace EvnoVia
                                             Array.Resize(ref wave_info, wave_info.Length + element.Length);
                                             Array.Copy(element, 0, wave_info, srcIdx, element.Length);
                                         }
+                                        if (!result) { break; }
                                         m_WaveDataNative.ReadWaveData(ch, type, wave_info, 0);
                                     }
+                                    if (!result) { break; }
                                 }
 
                                 if (result)
@@ -1036,7 +1049,7 @@ namespace EvnoVia
         /// <returns>フィギュアブルステイト真偽値</returns>
         protected override bool UpdateConfigableState()
         {
-            bool wasOpen;
+            bool wasOpen = m_Opened;
             try
             {
                 wasOpen = m_Opened;
@@ -1048,12 +1061,15 @@ namespace EvnoVia
                     UpdateHoldState();
                     UpdateSyncState();
                 }
-                if (!wasOpen) { Close(); }
                 Console.WriteLine("3390.UpdateCongiurableState(): fin.");
             }
             catch (Exception ex)
             {
                 Console.WriteLine("3390.UpdateCongiurableState():" + ex.Message + "\n" + ex.TargetSite);
+            }
+            finally
+            {
+                if (!wasOpen) { Close(); }
             }
 
             // The answer comes from the cached states, even when the update above failed.
