@@ -424,7 +424,7 @@ namespace EvnoVia
                     byte[] tg = new byte[lenght];
                     System.Array.Copy(binary_data_fixed_part, 0, tg, 0, lenght);
                     byte[] tg2 = ConvertBytesEndian(tg);
-                    m_SamplingSpeed = BitConverter.ToInt32(tg2, 0);
+                    m_SamplingSpeed = BitConverter.ToSingle(tg2, 0);
 
                     //２ データ点数
                     lenght = 4;
@@ -449,7 +449,7 @@ namespace EvnoVia
                 catch (Exception ex)
                 {
                     Console.WriteLine("3390.WAVE_DATA_NATIVE.ReadBinaryInfoPart: err: {0}", ex);
-
+                    ret = false;
                 }
 
                 Console.WriteLine("3390.WAVE_DATA_NATIVE.ReadBinaryInfoPart: finish!");
@@ -477,9 +477,13 @@ namespace EvnoVia
                     // min(1000, 1500) = 1000.
                     int point_num = Math.Min(wave_data_byte.GetLength(0) / bytes_length, m_PointNumber - start_pos);
 
-                    // Both cells are reallocated to point_num before filling.
-                    PrepareWaveDataConTainer(ch, u_i, P2P.MAX, point_num);
-                    PrepareWaveDataConTainer(ch, u_i, P2P.MIN, point_num);
+                    // Both cells are allocated to the full point count when a read starts at
+                    // position 0 or no cell exists yet, so later chunks keep the earlier data.
+                    if (start_pos == 0 || m_WaveData == null || m_WaveData[ch, (int)u_i, (int)P2P.MAX] == null || m_WaveData[ch, (int)u_i, (int)P2P.MIN] == null)
+                    {
+                        PrepareWaveDataConTainer(ch, u_i, P2P.MAX, m_PointNumber);
+                        PrepareWaveDataConTainer(ch, u_i, P2P.MIN, m_PointNumber);
+                    }
 
                     byte[] tg2Min = null;
                     byte[] tg2Max = null;
@@ -857,6 +861,8 @@ namespace EvnoVia
 
                     m_InstWaveforCSVOut.m_ChartElements[chart_idx_i][ch].SetData(ch_name, sampling_freq, wave_data, rangeI, m_InstWaveforCSVOut.SampligRate, wave_point_num_for_disp);
                 }
+
+                ret = true;
             }
             catch (Exception ex)
             {
