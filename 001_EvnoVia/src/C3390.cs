@@ -441,7 +441,7 @@ namespace EvnoVia
             {
                 wiring = GetWiringSetting4InstrumentSetting;
             }
-            INTEG_MODE[] integ_mode = m_IntegMode;
+            INTEG_MODE[] integ_mode = (INTEG_MODE[])m_IntegMode.Clone();
             if (m_IntegModeSetting != null)
             {
                 for (int ch_info = 0; ch_info < m_InputChNum; ch_info++)
@@ -468,7 +468,7 @@ namespace EvnoVia
                 {
                     CMeasItem3390 meas_item3390 = (CMeasItem3390)meas_item;
                     WIRING wiring = m_Wiring;
-                    INTEG_MODE[] integ_mode = m_IntegMode;
+                    INTEG_MODE[] integ_mode = (INTEG_MODE[])m_IntegMode.Clone();
 
                     // The instrument-setting path reads the pending integration mode of all four
                     // inputs from the settings list.
@@ -600,6 +600,10 @@ namespace EvnoVia
                 SendCommand(command);
                 if (m_Status == STATUS.ERROR)
                 {
+                    if (was_opend == false)
+                    {
+                        Close();
+                    }
                     throw new Exception("3390.SetDateTime :Comm Error!");
                 }
                 ret = true;
