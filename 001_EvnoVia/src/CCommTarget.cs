@@ -2428,6 +2428,7 @@ namespace EvnoVia
             catch (Exception e)
             {
                 System.Console.WriteLine("CCommTarget.SeveSetting():" + e.Message + "\n" + e.TargetSite);
+                ret_val = false;
             }
             return ret_val;
         }
@@ -2806,11 +2807,11 @@ namespace EvnoVia
                 int retry_max = 3;
                 for (int retry = 0; retry < retry_max; retry++)
                 {
-                    // recv_size carries across retries, so a retry asks again for the full part
-                    // size instead of the remainder.
+                    // recv_size carries across retries, so each request asks only for the
+                    // remainder of the part.
                     while (recv_size < part_data_size)
                     {
-                        byte[] data = RecieveData(part_data_size);
+                        byte[] data = RecieveData(part_data_size - recv_size);
                         if (data.Length == 0)
                         {
                             Close();
@@ -3037,8 +3038,7 @@ namespace EvnoVia
                             {
                                 bool harm_on = false;
                                 // Every data type uses the same check, as the type index is not
-                                // passed; an order loop stopping below m_MaxOrd leaves the last
-                                // order untouched.
+                                // passed; orders 0 to m_MaxOrd inclusive are cleared.
                                 if (!IsMeasItemEnable(harm_on, meas_item, ch))
                                 {
                                     CheckState save_state = CheckState.Unchecked;
@@ -3046,7 +3046,7 @@ namespace EvnoVia
                                     {
                                         meas_item.SetSaveSetting(save_state, ch, data_type);
                                         int max_ord = meas_item.m_MaxOrd;
-                                        for (int ord = 0; ord < max_ord; ord++)
+                                        for (int ord = 0; ord <= max_ord; ord++)
                                         {
                                             meas_item.SetSaveSettingOrd(save_state, ch, data_type, ord);
                                         }
@@ -3376,9 +3376,8 @@ namespace EvnoVia
 
             if(0 < folderPath.Length)
             {
-                // The result of Replace is not stored, so the comparison below uses the path with
-                // its original separators.
-                folderPath.Replace(strPathSeparator, @"\");
+                // The separators are replaced with backslashes before the comparison below.
+                folderPath = folderPath.Replace(strPathSeparator, @"\");
             }
             else
             {
@@ -3876,9 +3875,10 @@ namespace EvnoVia
             catch (Exception e)
             {
                 System.Console.WriteLine("CCommTarget.SaveSettingFileBinary():" + e.Message + "\n" + e.TargetSite);
+                ret_val = false;
             }
 
-            // The result is true even when the write throws, or when m_binaryFileData is null.
+            // The result is false when the write throws, or when m_binaryFileData is null.
             return ret_val;
         }
 
