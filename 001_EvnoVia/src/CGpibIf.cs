@@ -94,9 +94,14 @@ namespace EvnoVia
             int ret = 0;
             try
             {
-                // Writes the whole array. Length is only echoed back and does not trim what is
-                // sent.
-                device.Write(Data);
+                // Writes only the first Length bytes of the array.
+                byte[] sendBuf = Data;
+                if (Length < Data.Length)
+                {
+                    sendBuf = new byte[Length];
+                    Array.Copy(Data, sendBuf, Length);
+                }
+                device.Write(sendBuf);
                 ret = Length;
 
 
