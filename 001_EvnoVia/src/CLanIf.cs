@@ -51,6 +51,7 @@ namespace EvnoVia
                         break;
                     }
                 }
+                pingSender.Dispose();
 
                 if (reply.Status == IPStatus.Success)
                 {
@@ -264,6 +265,7 @@ namespace EvnoVia
             int timeout = 50 * 10;
             // Send the ping and get a reply.
             PingReply reply = pingSender.Send(IpAddr, timeout);
+            pingSender.Dispose();
             if (reply.Status == IPStatus.Success)
             {
                 IPAddress remote = IPAddress.Parse(IpAddr);
