@@ -731,12 +731,17 @@ namespace EvnoVia
                                 throw new Exception(string.Format("{0} Failed!!", meas_data_query));
                             }
                             query_value = query_value.Replace("\r", "").Replace("\n", "");
+                            if (delim != string.Empty)
+                            {
+                                string[] batch_fields = query_value.Split(new char[] { ',' });
+                                query_value = string.Join(",", batch_fields, 6, batch_fields.Length - 6);
+                            }
                             return_value += delim + query_value;
                             delim = ",";
                         }
                     }
 
-                    string[] return_value_parse = return_value.Split(new char[] {','});
+                    string[] return_value_parse = (m_MeasQOutputList.GetLength(0) > 0) ? return_value.Split(new char[] {','}) : new string[6];
                     // From here on, meas_query_num is the number of parsed fields, including the
                     // six leading time fields. It is no longer the count of output-list entries.
                     meas_query_num = return_value_parse.GetLength(0);
@@ -894,7 +899,7 @@ namespace EvnoVia
                         // This uses whatever meas_query_num held when the exception was raised.
                         // Once the reply has been parsed, that is the field count rather than the
                         // output-list length.
-                        for (int n = 0; n < meas_query_num; n++)
+                        for (int n = 0; n < meas_query_num && n < m_MeasQOutputList.GetLength(0); n++)
                         {
                             item_info = m_MeasQOutputList[n];
                             CMeasItem meas_item = GetMeasItem(item_info.group, item_info.item_no);
