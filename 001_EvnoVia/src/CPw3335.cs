@@ -1412,9 +1412,9 @@ namespace EvnoVia
             decimal temp = 0.2M;
             if (freq_hz >= 0.1M)
             {
-                // rdg_diff_50to100 already divides by 100, so dividing again below returns a value
-                // 100 times smaller than that table gives.
-                temp = rdg_diff_50to100(freq_hz);
+                // rdg_diff_50to100 already divides by 100, so it is scaled back to percent before
+                // the division below.
+                temp = rdg_diff_50to100(freq_hz) * 100;
             }
             return temp / 100;
         }

@@ -43,6 +43,7 @@ namespace PW.Tests
             StandInMeter meter = StartMeter(new[]
             {
                 "100 0.9 85.5 0.95 50 1.41 1.5 0.5",
+                "140 1.2 168 1 50 1.41 1.5 0.5",
                 "100 0.01 0.3 0.3 50 1.41 1.5 0.5",
                 "100 0.9 85.5 0.95 50 1.41 1.5 0.5 STATUS_MAXMIN=1000",
             }, out port);
@@ -57,6 +58,11 @@ namespace PW.Tests
                 Assert.Equal(85.5M * 0.02M, data.m_UncertaintyData.Upermitted);
                 Assert.True(data.m_UncertaintyData.Acceptable);
                 Assert.Equal(MeasDataForIEC62301.MEAS_ERR.NONE, data.m_MeasError);
+
+                // 168 W is above the 150 W range product: the over-100 band keeps the reading
+                // term in the same scale as the 50-to-100 band (at least 0.1 % of the reading).
+                target.UpdateMeasValueForIec62301(IEC62301MEAS_DATA_PATTERN.NORMAL, 1);
+                Assert.True(data.m_UncertaintyData.Ue > 2M * 0.001M * 168M / 1.7321M);
 
                 // 0.3 W: the full-scale part alone exceeds the 0.01 W permitted below 0.5 W.
                 target.UpdateMeasValueForIec62301(IEC62301MEAS_DATA_PATTERN.NORMAL, 1);
