@@ -210,12 +210,12 @@ namespace EvnoVia
                     new CMeasItem333xHarmPha("HUpha", "°", "UPHA", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
 
                     //HI
-                    new CMeasItem333xHarmRms("HI", "V", "I", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
+                    new CMeasItem333xHarmRms("HI", "A", "I", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
                     new CMeasItem333xHarmCon("HIcon", "%", "ICON", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
                     new CMeasItem333xHarmPha("HIpha", "°", "IPHA", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
 
                     //HP
-                    new CMeasItem333xHarmRms("HP", "V", "P", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
+                    new CMeasItem333xHarmRms("HP", "W", "P", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
                     new CMeasItem333xHarmCon("HPcon", "%", "PCON", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
                     new CMeasItem333xHarmPha("HPpha", "°", "PPHA", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH1),// harmonic data item
                 },
