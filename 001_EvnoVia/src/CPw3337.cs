@@ -1359,7 +1359,7 @@ namespace EvnoVia
                     {
                         lock (m_MeasDataSync)
                         {
-                            for (int pos = 0; pos < meas_q_num; pos++)
+                            for (int pos = 0; pos < Math.Min(meas_q_num, m_MeasQOutputList.GetLength(0)); pos++)
                             {
                                 CDispSetting.MEAS_ITEM_LIST_ELEMENT list_element
                                     = m_MeasQOutputList[pos];
@@ -3161,6 +3161,10 @@ namespace EvnoVia
                                 }
                             }
                             Console.WriteLine("PW3335.UpdateWaveformData: read wave_data fin({0})", ch);
+                            if (!OK)
+                            {
+                                break;
+                            }
                         }
 
                         if (OK)
