@@ -39,7 +39,7 @@ namespace EvnoVia
             };
             // Index into m_SettingItems above. If the tab array is reordered or a tab is inserted,
             // this number must be changed to match.
-            m_HarmSettingGrpNo = 3;            // 高調波設定タブ番号
+            m_HarmSettingGrpNo = 2;            // 高調波設定タブ番号
 
             // 結線設定タブの作成
             string[][] ls_wiringch = new string[][] { new string[m_InputChNum] };
@@ -796,7 +796,7 @@ namespace EvnoVia
                                                                                         new CSettingValue( "Nm" ,         "       Nm" ),
                                                                                         new CSettingValue( "kNm" ,         "       kNm" ),
                                                                                                    },
-                                                                                                    "10"        ,
+                                                                                                    "Nm"        ,
                                                                                                     null,CSettingItem.ATTRIUTE.NONE, "F"
                                                                      ),
                                                   new CSettingListItem(Properties.Resources.STR_UNIT_TQ+"2",
@@ -805,7 +805,7 @@ namespace EvnoVia
                                                                                         new CSettingValue( "Nm" ,         "       Nm" ),
                                                                                         new CSettingValue( "kNm" ,         "       kNm" ),
                                                                                                    },
-                                                                                                    "10"        ,
+                                                                                                    "Nm"        ,
                                                                                                     null,CSettingItem.ATTRIUTE.NONE, "F"
                                                                      ),
                                                  null,
