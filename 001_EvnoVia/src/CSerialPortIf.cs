@@ -163,14 +163,14 @@ namespace EvnoVia
             catch (Exception e)
             {
                 Console.WriteLine("SerialPort.RecieveData: Exception caught.{0} ", e);
-                // When nothing was read before the exception, the first character of any text
-                // still buffered goes into Data[0], but the return value stays 0.
+                // When nothing was read before the exception, bytes still buffered are read into
+                // Data up to Length, and their count is returned.
                 if (ret == 0)
                 {
-                    string s = device.ReadExisting();
-                    if (!string.IsNullOrEmpty(s))
+                    int available = device.BytesToRead;
+                    if (available > 0)
                     {
-                        Data[0] = (byte)s[0];
+                        ret = device.Read(Data, 0, Math.Min(Length, available));
                     }
                 }
             }
