@@ -170,10 +170,10 @@ namespace EvnoVia
         protected static DateTime Sec_To_DateTime(uint elapsdtime)
         {
             DateTime tempdatetime;
-            // uint times int promotes to long, so the product cannot overflow even for
+            // The seconds are widened to long before multiplying, so the product cannot overflow even for
             // uint.MaxValue seconds. For example, 3600 gives 36,000,000,000 ticks, which is
             // 1980-01-01 01:00:00.
-            long elapsedTicks = elapsdtime * CHANGE_TICKS;
+            long elapsedTicks = (long)elapsdtime * CHANGE_TICKS;
             TimeSpan span = new TimeSpan(elapsedTicks);
             tempdatetime = EPOCH_DATETIME.Add(span);
             return tempdatetime;
@@ -204,7 +204,8 @@ namespace EvnoVia
         {
             try
             {
-                int filesetsize = File.ReadAllBytes(_filePath).Length;
+                m_binaryData_byteArray = File.ReadAllBytes(_filePath);
+                int filesetsize = m_binaryData_byteArray.Length;
                 // This is a virtual call from the base constructor. The derived override runs
                 // before the derived constructor body and its field initializers beyond the base,
                 // so it must not depend on state set there.
