@@ -1039,6 +1039,7 @@ namespace EvnoVia
                     retString[0] = this.PW3390_da_outitem;
                     break;
             }
+            bfnd = (retString != null);
             return bfnd;
         }
 
@@ -2143,7 +2144,7 @@ namespace EvnoVia
                 this.m_cmd_AOUT_INTEG.TryGetValue(m_binarydata_3390.SetMeas.da_integ_mag, out SPC_DA_INTEG);
                 if (m_binaryDataViewCls_PW3390 != null)
                 {
-                    this.m_binaryDataViewCls_PW3390.m_PW3390_SETTING_VIEW_SET_MEAS.mz_poles = m_binarydata_3390.SetMeas.mz_poles;
+                    this.m_binaryDataViewCls_PW3390.m_PW3390_SETTING_VIEW_SET_MEAS.da_integ_mag = m_binarydata_3390.SetMeas.da_integ_mag;
                 }
                         return SPC_DA_INTEG; }
         }
