@@ -68,6 +68,11 @@ namespace EvnoVia
         private DateTime m_SettingDateTime_old = DateTime.MinValue;   // 無効値だけど・・・
 
         /// <summary>
+        /// True while SetValue loads year, month and day, so the date check waits for all three.
+        /// </summary>
+        private bool m_SuppressDateCheck = false;
+
+        /// <summary>
         /// Five-field form. m_Style stays NONE, so no seconds column is built and the second is
         /// always 0.
         /// </summary>
@@ -123,7 +128,7 @@ namespace EvnoVia
             if (style.HasFlag(STYLE.USE_SEC_0))
             {
                 TimeSpan sec = new TimeSpan(0, 0, initial_data_time.Second);
-                initial_data_time.Subtract(sec);
+                initial_data_time = initial_data_time.Subtract(sec);
             }
             m_SettingYear = initial_data_time.Year;
             m_SettingMonth = initial_data_time.Month;
@@ -241,6 +246,10 @@ namespace EvnoVia
         /// </summary>
         private void numudYear_ValueChanged(object sender, EventArgs e)
         {
+            if (m_SuppressDateCheck)
+            {
+                return;
+            }
             NumericUpDown year_num = (NumericUpDown)m_Controls[0];
             NumericUpDown month_num = (NumericUpDown)m_Controls[1];
             NumericUpDown day_num = (NumericUpDown)m_Controls[2];
@@ -264,6 +273,10 @@ namespace EvnoVia
 
         private void numudMonth_ValueChanged(object sender, EventArgs e)
         {
+            if (m_SuppressDateCheck)
+            {
+                return;
+            }
             NumericUpDown year_num = (NumericUpDown)m_Controls[0];
             NumericUpDown month_num = (NumericUpDown)m_Controls[1];
             NumericUpDown day_num = (NumericUpDown)m_Controls[2];
@@ -285,6 +298,10 @@ namespace EvnoVia
 
         private void numudDay_ValueChanged(object sender, EventArgs e)
         {
+            if (m_SuppressDateCheck)
+            {
+                return;
+            }
             NumericUpDown year_num = (NumericUpDown)m_Controls[0];
             NumericUpDown month_num = (NumericUpDown)m_Controls[1];
             NumericUpDown day_num = (NumericUpDown)m_Controls[2];
@@ -345,6 +362,7 @@ namespace EvnoVia
                     {
                         return false;
                     }
+                    m_SuppressDateCheck = true;
                     if (!string.IsNullOrEmpty(value_array[0]))
                     {
                         if (NumStringUtility.TryParseIntByInvariantCulture(value_array[0], out year_val, NumberStyles.Integer))
@@ -354,9 +372,8 @@ namespace EvnoVia
                             // default range, 2100 becomes 2077.
                             year_val = MathEx.RangeCheck(year_val, (int)numud.Minimum, (int)numud.Maximum);
                             m_SettingYear = year_val;
-                            // Setting Value raises the date check for year, month and day. Each
-                            // field is checked against the other controls' current values, one
-                            // field at a time and in year-month-day order.
+                            // The date check for year, month and day is held until all three are
+                            // set, then run once on the complete date.
                             numud.Value = year_val;
                             // 設定値が新たに入ったとしても表示されるようにする
                             if (string.IsNullOrWhiteSpace(numud.Text))
@@ -401,6 +418,8 @@ namespace EvnoVia
                             }
                         }
                     }
+                    m_SuppressDateCheck = false;
+                    numudDay_ValueChanged(m_Controls[2], EventArgs.Empty);
                     if (value_array.GetLength(0) > 3)
                     {
                         if (!string.IsNullOrEmpty(value_array[3]))
@@ -464,6 +483,7 @@ namespace EvnoVia
                 }
                 catch (Exception e)
                 {
+                    m_SuppressDateCheck = false;
                     System.Console.WriteLine("CSettingDateTime.SetValue():" + e.Message + "\n" + e.TargetSite);
                 }
             }
