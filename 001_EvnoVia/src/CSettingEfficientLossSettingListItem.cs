@@ -112,10 +112,10 @@ namespace EvnoVia
                                 if (!String.Equals(new_value, elArray[ich]))
                                 {
                                     cb.SelectedIndex = selected_idx;
-                                    if (!String.Equals(new_value, elArray[ich]))
+                                    if (cb.SelectedIndex < 0)
                                     {
                                         cb.SelectedValue = value;
-                                        if (!String.Equals(new_value, elArray[ich]))
+                                        if (cb.SelectedIndex < 0)
                                         {
                                             cb.SelectedValue = elArray[ich];
                                         }
@@ -175,6 +175,7 @@ namespace EvnoVia
                         // An empty element clears the command built so far, so an incomplete row
                         // is not sent.
                         command = string.Empty;
+                        break;
                     }
                 }
                 if (command != string.Empty)
