@@ -15,10 +15,9 @@ namespace EvnoVia
 		private int m_MotorNo;
 		/// <summary>
 		/// Last range accepted by the limit check, used to revert values that are out of range. It
-		/// starts at 0, which is below Minimum, so reverting before any value has been accepted
-		/// throws.
+		/// starts at Minimum, the value the control holds before any value has been accepted.
 		/// </summary>
-		private decimal m_decFrequencyRange_oldvalue;
+		private decimal m_decFrequencyRange_oldvalue = 1000;
 		#endregion
 
 		#region constructor
