@@ -437,7 +437,8 @@ namespace EvnoVia
                     if (!string.IsNullOrWhiteSpace(query_string))
                     {
                         bool is_query_match = false;
-                        if (setting_string.IndexOf(query_string) == 0)
+                        if (setting_string.IndexOf(query_string) == 0 &&
+                            (setting_string.Length == query_string.Length || setting_string[query_string.Length] == ' '))
                         {
                             is_query_match = true;
                         }
@@ -654,7 +655,7 @@ namespace EvnoVia
                 {
                     if (this.m_Attribute.HasFlag(ATTRIUTE.ALWAYS_ENABLE))
                     {
-                        if (enables != null)
+                        if (enables != null && i < enables.GetLength(0))
                         {
                             enable = enables[i];
                         }
