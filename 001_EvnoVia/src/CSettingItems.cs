@@ -210,7 +210,7 @@ namespace EvnoVia
                                             sep = ";";
                                             // val_list, x_list and y_list get one entry per query,
                                             // in the order the query was appended. This keeps
-                                            // answer index i aligned with its item and cell.
+                                            // query index i aligned with its item and cell.
                                             val_list.Add(item);
                                             x_list[x_ix] = x;
                                             y_list[x_ix] = y;
@@ -253,10 +253,11 @@ namespace EvnoVia
                     // element. x_ix is 0, so the loop below does not run.
                     string[] ans_list = ans_elems.Split(';');
                     boo = true;
-                    // Advances by QueryAnsNum, because one query may return several ";"-separated
-                    // values. This assumes every item in the batch returns exactly QueryAnsNum
-                    // values; a mismatch shifts all later answers.
-                    for (int i = 0; i < x_ix; i+= item.QueryAnsNum)//SCPI問合せ結果レコード単位ループ
+                    // The answer position advances by QueryAnsNum, because one query may return
+                    // several ";"-separated values. This assumes every item in the batch returns
+                    // exactly QueryAnsNum values; a mismatch shifts all later answers.
+                    int ans_ix = 0;
+                    for (int i = 0; i < x_ix; i++, ans_ix += item.QueryAnsNum)//SCPI問合せ結果レコード単位ループ
                     {
                         item = val_list[i] as CSettingItem;
 
@@ -266,11 +267,11 @@ namespace EvnoVia
                         {
                             // Missing answers are filled with "---" so that SetValue always
                             // receives QueryAnsNum entries.
-                            ans_value[j] = (i + j < ans_list.GetLength(0)) ? ans_list[i + j] : "---";
+                            ans_value[j] = (ans_ix + j < ans_list.GetLength(0)) ? ans_list[ans_ix + j] : "---";
                         }
 
                         //--- 設定項目UIの更新
-                        if (i >= ans_list.GetLength(0))//--- 問合せ応答の数が足りない
+                        if (ans_ix >= ans_list.GetLength(0))//--- 問合せ応答の数が足りない
                         {
                             // Answers ran short. The UI is still updated with "---", but the
                             // method reports failure.
@@ -375,9 +376,9 @@ namespace EvnoVia
                 int ii = tmp.LastIndexOf(";");
                 if (0 <= ii)
                 {
-                    string added = tmp.Substring(i, ii - i);
+                    string added = tmp.Substring(0, ii);
                     retList.Add(added);
-                    i = i + ii + 1;
+                    i = i + ii;
                 }
                 else
                 {
