@@ -193,7 +193,7 @@ namespace EvnoVia
 
                 if (dateString.GetLength(0) > 1)
                 {
-                    if (!string.IsNullOrEmpty(dateString[0]))
+                    if (!string.IsNullOrEmpty(dateString[0]) && NumStringUtility.TryParseIntByInvariantCulture(dateString[0], out nInHour))
                     {
                         NumericUpDown numud = (NumericUpDown)m_Controls[0];
                         m_SettingHour = nInHour;
@@ -500,7 +500,7 @@ namespace EvnoVia
                                 , string initial_value = null
                                 , string[][] sub_index_string = null
                                 , CSettingItem.ATTRIUTE attr = CSettingItem.ATTRIUTE.NONE
-                                , int aMaxLen = 8) : base(disp_label, query, query_long, initial_value, sub_index_string, attr, 8)
+                                , int aMaxLen = 8) : base(disp_label, query, query_long, initial_value, sub_index_string, attr, aMaxLen)
         {
         }
 
