@@ -155,10 +155,10 @@ namespace EvnoVia
                         {
                             if (ret_di != di)
                             {
-                                // Retries with three decimals; this ToString uses the current
-                                // culture, not the invariant one.
+                                // Retries with three decimals; this ToString uses the invariant
+                                // culture, like the first attempt.
                                 setstr = "F3";
-                                value_str = di.ToString(setstr);
+                                value_str = di.ToString(setstr, System.Globalization.CultureInfo.InvariantCulture);
                                 combo.SelectedValue = value_str;
                                 if (combo.SelectedValue != null && NumStringUtility.TryParseDecimalByInvariantCulture(combo.SelectedValue.ToString(), out ret_di, System.Globalization.NumberStyles.Number))
                                 {
