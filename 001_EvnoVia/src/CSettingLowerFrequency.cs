@@ -24,6 +24,7 @@ namespace EvnoVia
  			// The lower frequency limit always has a single control.
  			int create_num=1;
             CreateLowerFrequencyControl(create_num);
+            ((NumericUpDown)m_Controls[0]).Value = initial_value;
         }
 
         // コントロールのリストの追加
