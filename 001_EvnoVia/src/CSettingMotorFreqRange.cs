@@ -159,6 +159,8 @@ namespace EvnoVia
         public override bool SetValue(int sub_index_x, int sub_index_y, string[] setting_strings, bool control_enalbe = true)
         {
             bool is_set_value = true;
+            int prev_fc = m_MotorFreqRangeValue.Fc;
+            int prev_fd = m_MotorFreqRangeValue.Fd;
 
             try
             {
@@ -183,6 +185,10 @@ namespace EvnoVia
             catch (Exception ex)
             {
                 Console.WriteLine("CSettingMotorFreqRange.SetValue():" + ex.Message + "\n" + ex.TargetSite?.ToString());
+                // On failure the previous pair is kept in both the value and the controls.
+                is_set_value = false;
+                m_MotorFreqRangeValue.SetValue(prev_fc, prev_fd);
+                ((NumericUpDown)this.m_Controls[0]).Value = prev_fc;
             }
 
             return is_set_value;
