@@ -43,7 +43,8 @@ namespace EvnoVia
 			decimal dtemp = numud.Value;
 			int chnum = (int)numud.Tag;
 			decimal mulVTRatio ;
-			mulVTRatio = ((NumericUpDown)GetVT_Pw6001Control().m_Controls[chnum]).Value;
+			CSettingVT_Pw6001 vtItem = GetVT_Pw6001Control();
+			mulVTRatio = (vtItem != null) ? ((NumericUpDown)vtItem.m_Controls[chnum]).Value : 1;
 
 			// Example: with VT at 500, a CT of 2000 is accepted, while 2001 pushes the product
 			// past 1,000,000 and is reverted.
@@ -59,8 +60,8 @@ namespace EvnoVia
 			}
 		}
 		/// <summary>
-		/// Finds the VT item by type name in setting group 1. It returns null if none exists, which
-		/// makes the handler throw.
+		/// Finds the VT item by type name in setting group 1. It returns null if none exists, and
+		/// the handler then checks the CT value alone.
 		/// </summary>
 		private CSettingVT_Pw6001 GetVT_Pw6001Control()
 		{

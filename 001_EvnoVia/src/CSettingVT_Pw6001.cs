@@ -42,7 +42,8 @@ namespace EvnoVia
 			NumericUpDown numud = (NumericUpDown)sender;
 			decimal dtemp = numud.Value;
 			int chnum = (int)numud.Tag;
-			decimal mulCTRatio = ((NumericUpDown)GetCT_Pw6001Control().m_Controls[chnum]).Value;
+			CSettingCT_Pw6001 ctItem = GetCT_Pw6001Control();
+			decimal mulCTRatio = (ctItem != null) ? ((NumericUpDown)ctItem.m_Controls[chnum]).Value : 1;
 
 			// Example: with CT at 1000, a VT of 1000 is accepted, but 1001 would make the product
 			// exceed 1,000,000 and is rejected.
@@ -59,7 +60,7 @@ namespace EvnoVia
 		}
 		/// <summary>
 		/// Finds the CT item by type name in setting group 1. It returns null if none is found, and
-		/// the caller would then throw.
+		/// the caller then checks the VT value alone.
 		/// </summary>
 		private CSettingCT_Pw6001 GetCT_Pw6001Control()
 		{
