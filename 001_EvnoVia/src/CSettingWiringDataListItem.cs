@@ -133,7 +133,8 @@ namespace EvnoVia
                         }
 
                         // Mode events are held off while the list is rebuilt. They are restored
-                        // afterwards to this item's saved flag, not the mode item's own.
+                        // afterwards to the mode item's own saved flag.
+                        bool tempModeEv = mode.m_ControlEventEnable;
                         mode.m_ControlEventEnable = false;
 
                         cmb.DataSource = ary;
@@ -166,7 +167,7 @@ namespace EvnoVia
                                 }
                             }
                         }
-                        mode.m_ControlEventEnable = tempContEv;
+                        mode.m_ControlEventEnable = tempModeEv;
                     }
                 }
                 catch (Exception ex)
