@@ -156,11 +156,17 @@ namespace EvnoVia
                     if (allow_comm)
                     {
                         m_CommTarget.Open();
-                        m_CommTarget.SetItemListForDataUpdate();
-                        m_CommTarget.SyncStart(1);
-                        m_CommTarget.UpdateMeasValue(1);
-                        m_CommTarget.SyncFin();
-                        m_CommTarget.Close();
+                        try
+                        {
+                            m_CommTarget.SetItemListForDataUpdate();
+                            m_CommTarget.SyncStart(1);
+                            m_CommTarget.UpdateMeasValue(1);
+                            m_CommTarget.SyncFin();
+                        }
+                        finally
+                        {
+                            m_CommTarget.Close();
+                        }
                     }
 
                     meas_item = m_CommTarget.GetMeasItem(m_GrpNo, m_ItemNo);
