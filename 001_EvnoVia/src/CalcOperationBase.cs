@@ -42,7 +42,7 @@ namespace EvnoVia
         public string UnitString
         {
             // 空の時はセットしない　2017/04/04
-            get { return (m_UnitStringManual != String.Empty) ? m_UnitStringManual : String.Empty; }
+            get { return (m_UnitStringManual != String.Empty) ? m_UnitStringManual : ((m_Result != null && m_Result.m_Exp3Value != null) ? m_Result.m_Exp3Value.m_UnitString : String.Empty); }
             // 結果が正しくないので，直す．2016/09/20
             protected set
             {
