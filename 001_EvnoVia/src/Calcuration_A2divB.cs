@@ -58,11 +58,11 @@ namespace EvnoVia
                 if (m_Factor2 != null)
                 {
                     string unit2 = m_Factor2.GetUnitString();
-                    // Compares against factor 1's single unit, so for example V and V gives an
-                    // empty unit even though V²/V is V.
+                    // Compares against factor 1's single unit, so for example V and V gives
+                    // V, as V²/V is V.
                     if (m_Factor1.GetUnitString() == unit2)
                     {
-                        this.UnitString = string.Empty;
+                        this.UnitString = unit2;
                     }
                     else
                     {
