@@ -52,10 +52,10 @@ namespace EvnoVia
                 if (m_Factor2 != null)
                 {
                     string unit2 = m_Factor2.GetUnitString();
-                    // Equal units give an empty unit, and otherwise a form like "V/AA".
+                    // Equal units give a form like "1/V", and otherwise a form like "V/AA".
                     if (unit1 == unit2)
                     {
-                        UnitString = string.Empty;
+                        UnitString = string.IsNullOrEmpty(unit2) ? string.Empty : "1/" + unit2;
                     }
                     else
                     {
