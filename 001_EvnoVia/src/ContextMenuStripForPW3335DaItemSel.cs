@@ -76,7 +76,7 @@ namespace EvnoVia
                                         if (setting_string == query_string.ToUpper())
                                         {
                                             // 一致する場合はこのメニューの測定項目情報が設定値
-                                            m_SelectedValue = menu_type.MakeDaSettingValue(m_CommTarget);
+                                            m_SelectedValue = menu_type.MakeDaSettingValue(m_CommTarget, IsVda);
 
                                             // 一致したので終了
                                             grp_no = toplevel_ct;
@@ -113,7 +113,7 @@ namespace EvnoVia
                                                 if (setting_string == query_string.ToUpper())
                                                 {
                                                     // 一致する場合はこのメニューの測定項目情報が設定値
-                                                    m_SelectedValue = menu_low.MakeDaSettingValue(m_CommTarget);
+                                                    m_SelectedValue = menu_low.MakeDaSettingValue(m_CommTarget, IsVda);
 
                                                     // 一致したので終了
                                                     grp_no = toplevel_ct;
@@ -272,9 +272,9 @@ namespace EvnoVia
             {
                 string text_for_setting = string.Empty;
                 ToolStripMenuItemWithMeasItemInfoForPW3335Da sender_com = (ToolStripMenuItemWithMeasItemInfoForPW3335Da)sender;
-                // This is built without is_vda, so clicking an entry always creates the
-                // analog-output form, even in the voltage-output menu.
-                m_SelectedValue = sender_com.MakeDaSettingValue(m_CommTarget);
+                // This is built with IsVda, so clicking an entry creates the form that
+                // matches the menu's output mode.
+                m_SelectedValue = sender_com.MakeDaSettingValue(m_CommTarget, IsVda);
                 if (m_SelectedValue != null)
                 {
                     //親ボタンに表示する文字列は単位あり文字列
