@@ -103,9 +103,9 @@ namespace EvnoVia
                                 string mqi_str = meas_item.MakeMeasQItemStringWithTypePurpose(String.Empty, 0, type_purpose, 0).ToUpper();
                                 if (String.Compare(setting_string, mqi_str, true) == 0)
                                 {
-                                    // Channel-less items build their value without a purpose
-                                    // argument, unlike the channel branch above.
-                                    m_SelectedValue = item_ch.MakeSettingValue(m_CommTarget);
+                                    // Channel-less items build their value the same way a click
+                                    // does.
+                                    m_SelectedValue = MakeSelectedValue(item_ch);
                                     group = h_max;
                                     m = m_max;
                                     break;
@@ -329,7 +329,7 @@ namespace EvnoVia
                         // With no sub items, the top-level entry itself is the selectable item, so
                         // it must also be a ToolStripMenuItemWithHarmItemInfo or the cast throws.
                         ToolStripMenuItemWithHarmItemInfo item = grp_item_ch.DropDownItems.Count > 0 ? (ToolStripMenuItemWithHarmItemInfo)grp_item_ch.DropDownItems[m] : (ToolStripMenuItemWithHarmItemInfo)Items[h];
-                        m_SelectedValue = item.MakeSettingValue(m_CommTarget);
+                        CSettingValue candidate = item.MakeSettingValue(m_CommTarget);
                         bool useAmpere = true;
                         // The sub item index m is passed as the channel number for the label, so
                         // sub items must be in channel order.
@@ -337,7 +337,7 @@ namespace EvnoVia
                         string mqi_str = harm_item.MakeMeasQItemString(ch_label).ToUpper();
                         if (setting_string == mqi_str)
                         {
-                            m_SelectedValue = item.MakeSettingValue(m_CommTarget);
+                            m_SelectedValue = candidate;
                             h = h_max;
                             // The loop variables are set to their limits so neither loop runs
                             // another pass after the match.
