@@ -11,7 +11,7 @@ namespace EvnoVia{
 		/// </summary>
 		public string DisplayString { 
 			get {return m_DisplayString;}
-			set {m_DisplayString = value;}
+			set {m_DisplayString = value; this.Invalidate();}
 		}
 		private string m_DisplayString=String.Empty;
 		#endregion
@@ -32,9 +32,9 @@ namespace EvnoVia{
 			ProgressBarRenderer.DrawHorizontalBar(e.Graphics, this.ClientRectangle);
 			
 			//領域を計算して
-			double draw_hmm = (double)(this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum);//描画率計算
+			double draw_hmm = (this.Maximum == this.Minimum) ? 0.0 : (double)(this.Value - this.Minimum) / (double)(this.Maximum - this.Minimum);//描画率計算
 			// The 2 pixels are a one-pixel border each side; e.g. width 202 at 50% gives 100.
-			// Maximum equal to Minimum divides by zero.
+			// Maximum equal to Minimum draws an empty bar.
 			int draw_width = (int)(((double)(this.ClientSize.Width) - 2) * draw_hmm);
 			Rectangle draw_rect = new Rectangle(1, 1, draw_width, this.ClientSize.Height - 2);
 
