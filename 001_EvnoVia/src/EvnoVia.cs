@@ -325,9 +325,9 @@ namespace EvnoVia {
                     string[] str_array = setting_strings[0].Split(',');
                     for (int bit_no = 0, length = str_array.GetLength(0); bit_no < length; bit_no++) {
                         int value = int.Parse(str_array[bit_no], CultureInfo.InvariantCulture);
-                        // The position in the list is the register number, and this overload
-                        // always writes list box 0, whatever sub_index_x is.
-                        this.SetRegisterValue(bit_no, value);
+                        // The position in the list is the register number, written to list box
+                        // sub_index_x.
+                        this.SetRegisterValue(bit_no, sub_index_x, value);
                     }
 
                     this.SetControlEnable(sub_index_x, control_enalbe);
@@ -604,9 +604,12 @@ namespace EvnoVia {
                             this.m_CommTarget.SendCommand("*RST");
                             exec_flag = true;
 
-                            // A link error after the reset throws. That skips the Close call and
-                            // the reload, so a link this handler opened stays open.
+                            // A link error after the reset throws, which skips the reload. A link
+                            // this handler opened is closed first.
                             if (this.m_CommTarget.m_Status == CCommTarget.STATUS.ERROR) {
+                                if (!open_flag) {
+                                    this.m_CommTarget.Close();
+                                }
                                 throw new Exception("reset_button_Click:Comm Error!");
                             }
                         }
