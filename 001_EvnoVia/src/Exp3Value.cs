@@ -128,7 +128,7 @@ namespace EvnoVia{
 						}
 					}
 					else if(a_dec5 != 0 && a_dec5 < 1) {
-						while(a_dec5<0.001) {
+						while(a_dec5<1) {
 							a_exp -= 3;
 							a_dec5 *= 1000;
 							v_dec5 *= 1000;
@@ -195,7 +195,7 @@ namespace EvnoVia{
 					}
 				}
 				// ↓sub_unitを認識するように措置
-				if(index > 0) {
+				if(index >= 0) {
 					if((index + 1) < value_string_with_unit.Length) {
 						if(SubUnitChars.IndexOf(value_string_with_unit[index + 1]) >= 0) {
 							sub_unit_pos = index + 1;
@@ -214,7 +214,7 @@ namespace EvnoVia{
 				if(mantissa_pos >= 0) {
 					keta = 0;
 					// Counts digits after the decimal point, stopping at the string end.
-					while(("0123456789").IndexOf(value_string_with_unit[mantissa_pos + keta + 1]) >= 0) {
+					while((mantissa_pos + keta + 1) < value_string_with_unit.Length && ("0123456789").IndexOf(value_string_with_unit[mantissa_pos + keta + 1]) >= 0) {
 						keta++;
 						if(value_string_with_unit.Length <= (mantissa_pos + keta + 1)) {
 							break;
@@ -223,9 +223,8 @@ namespace EvnoVia{
 				}
 
 				m_Mantissa = double.NaN;
-				// Position 0 is excluded, so a single-digit string such as "5V" leaves the
-				// mantissa NaN.
-				if(last_mantissa_num_pos > 0) {
+				// Position 0 is included, so a single-digit string such as "5V" is parsed.
+				if(last_mantissa_num_pos >= 0) {
 					//Mantissaの数値に変換する
 					if(NumStringUtility.TryParseDoubleByInvariantCulture(value_string_with_unit.Substring(0, last_mantissa_num_pos + 1).Replace(" ",""),out temp
 					, NumberStyles.AllowLeadingWhite|NumberStyles.AllowTrailingWhite|NumberStyles.AllowLeadingSign|NumberStyles.AllowDecimalPoint|NumberStyles.AllowThousands|NumberStyles.AllowExponent)) {
