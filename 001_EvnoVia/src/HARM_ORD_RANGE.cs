@@ -135,11 +135,19 @@ namespace EvnoVia
         /// <param name="execAdjust"></param>
         public void Normalize(bool execAdjust = true)
         {
-            // Clamping happens before the swap, so after a swap either value can again lie outside
-            // the limits.
+            // Both values are clamped to the limits before the swap, so the swapped values stay
+            // within the limits.
             if(this.upper_limit < this.upper)
             {
                 this.upper = upper_limit;
+            }
+            if(this.upper_limit < this.lower)
+            {
+                this.lower = upper_limit;
+            }
+            if(this.upper < this.lower_limit)
+            {
+                this.upper = this.lower_limit;
             }
             if(this.lower < this.lower_limit)
             {
