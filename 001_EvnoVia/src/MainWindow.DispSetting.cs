@@ -101,9 +101,8 @@ namespace EvnoVia {
 		/// </summary>
 		public void ClearSaveSetting() {
 			if(m_DispHarmItemList!=null) {
-				// The loop runs to m_DispItemNum, not the harmonic list length, so the two must
-				// agree or this indexes past the end.
-				for(int i = 0; i<m_DispItemNum; i++) {
+				// The loop runs over the harmonic list length.
+				for(int i = 0; i<m_DispHarmItemList.Length; i++) {
 					int ord_len = m_DispHarmItemList[i].m_DispSave.GetLength(0);
 					for(int j = 0; j<ord_len; j++) m_DispHarmItemList[i].m_DispSave[j] = HARM_ITEM_LIST_ELEMENT.DISP_SAVE.OFF;
 				}
