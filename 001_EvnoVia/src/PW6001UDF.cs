@@ -410,12 +410,12 @@ namespace EvnoVia
                         {
                             return_string = return_string.Replace(",", ".");
                         }
-                        // Because quotes are always added, the value below is never blank and the
-                        // empty-item check that follows can no longer trigger.
-                        return_string = '\"' + return_string + '\"';                                        //文字列抽出用に""で囲む
+                        // Quotes are added only to a non-blank value, so an empty entry still
+                        // discards the command.
                         // 文字列が空だったらその要素はないことになるので文字列を空にして終了
                         if (!string.IsNullOrWhiteSpace(return_string))
                         {
+                            return_string = '\"' + return_string + '\"';                                        //文字列抽出用に""で囲む
                             // The first entry gets one extra leading quote, and a closing quote is
                             // added after the last comma is removed.
                             if (i == 0) return_string = '\"' + return_string;                               //先頭に"を付加
