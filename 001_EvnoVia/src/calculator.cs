@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
@@ -53,6 +54,9 @@ namespace EvnoVia
 		public string[] m_OperationsStrings;
 
 		public int m_CalcNum = 8;
+
+		[NonSerialized]
+		private HashSet<int> m_StandbyNos = new HashSet<int>();
 
 		public bool Operating { get; set; }
 
@@ -300,6 +304,11 @@ namespace EvnoVia
 		{
 			bool result = false;
 			CalcOperationBase calcOperationBase = m_Operations[no];
+			if (m_StandbyNos == null)
+			{
+				m_StandbyNos = new HashSet<int>();
+			}
+			bool entered = m_StandbyNos.Add(no);
 			try
 			{
 				if (calcOperationBase != null)
@@ -341,6 +350,10 @@ namespace EvnoVia
 				{
 					m_Operations[no].ClearResult();
 				}
+				if (entered)
+				{
+					m_StandbyNos.Remove(no);
+				}
 			}
 			return result;
 		}
@@ -356,8 +369,8 @@ namespace EvnoVia
 					{
 						int grp_no = factor.m_GrpNo;
 						bool flag = false;
-						// A referenced calculation runs recursively when it has no result; two
-						// calculations referring to each other would recurse without end.
+						// A referenced calculation runs recursively when it has no result; one
+						// already being prepared further up is not entered again.
 						if (m_Operations[grp_no].m_Result == null || m_Operations[grp_no].m_Result.m_Exp3Value == null)
 						{
 							flag = true;
@@ -365,6 +378,10 @@ namespace EvnoVia
 						else if (force_calc)
 						{
 							flag = true;
+						}
+						if (flag && m_StandbyNos != null && m_StandbyNos.Contains(grp_no))
+						{
+							flag = false;
 						}
 						if (flag)
 						{
@@ -441,9 +458,8 @@ namespace EvnoVia
 				for (int i = 0; i < m_CalcNum; i++)
 				{
 					CalcOperationBase calcOperationBase = m_Operations[i];
-					// A null slot throws here and ends the loop, leaving later calculations unrun;
-					// the result is still true.
-					if (calcOperationBase.m_ExecEnable)
+					// A null slot is skipped so later calculations still run.
+					if (calcOperationBase != null && calcOperationBase.m_ExecEnable)
 					{
 						StandbyCalculation(i);
 						calcOperationBase.ExecOperation();
