@@ -47,7 +47,7 @@ namespace PW_PowerMeasurementSoftware
             numUDMeasTimeLimit_sec.ValueChanged -= numUDMeasTimeLimit_sec_ValueChanged;
 
             //上限まで制御
-            numUDMeasTimeLimit_H.Value = timespan_Upper.Hours;
+            numUDMeasTimeLimit_H.Value = (Int32)timespan_Upper.TotalHours;
             numUDMeasTimeLimit_M.Value = timespan_Upper.Minutes;
             numUDMeasTimeLimit_sec.Value = timespan_Upper.Seconds;
 
@@ -312,6 +312,7 @@ namespace PW_PowerMeasurementSoftware
             g.DrawString((string)Cntl.Tag, Cntl.Font, Brushes.Black, new Rectangle(0, 0, Cntl.Size.Width, Cntl.Size.Height), SF);
 
 
+            SF.Dispose();
             Fillbrush.Dispose();
         }
 
