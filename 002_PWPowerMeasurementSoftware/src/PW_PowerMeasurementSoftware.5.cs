@@ -1042,8 +1042,10 @@ namespace PW_PowerMeasurementSoftware
             {
                 m_UserCustomSetting = new UserCustomizeSetting();
             }
-            OptionSetting os = new OptionSetting(m_UserCustomSetting);
-            os.ShowDialog(this);
+            using (OptionSetting os = new OptionSetting(m_UserCustomSetting))
+            {
+                os.ShowDialog(this);
+            }
         }
 
         private void EnableOptionMenuItem_Click(object sender, EventArgs e)

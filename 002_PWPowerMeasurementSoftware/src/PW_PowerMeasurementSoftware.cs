@@ -596,13 +596,15 @@ namespace PW_PowerMeasurementSoftware
                 {
                     //maxを超えた場合は、maxにしておく
                     this.numUDCycle_H.Value = MeasurementConst.PW_PowerMeasurement.numUDCycle_UpperLimit / (60 * 60);
+                    this.numUDCycle_M.Value = MeasurementConst.PW_PowerMeasurement.numUDCycle_UpperLimit % (60 * 60) / 60;
+                    this.numUDCyccle_sec.Value = (MeasurementConst.PW_PowerMeasurement.numUDCycle_UpperLimit % 60);
                 }
                 else
                 {
                     this.numUDCycle_H.Value = (conditionSetting.Cond.CYCLETIME / (60 * 60));
+                    this.numUDCycle_M.Value = (conditionSetting.Cond.CYCLETIME % (60 * 60) / 60);
+                    this.numUDCyccle_sec.Value = (conditionSetting.Cond.CYCLETIME % (60));
                 }
-                this.numUDCycle_M.Value = (conditionSetting.Cond.CYCLETIME % (60 * 60) / 60);
-                this.numUDCyccle_sec.Value = (conditionSetting.Cond.CYCLETIME % (60));
             }
             else
             {
@@ -621,6 +623,8 @@ namespace PW_PowerMeasurementSoftware
                         (conditionSetting.Cond.MEASURE_MAXTIME > 10800L))
                 {
                     this.numUDMeasTimeLimit_H.Value = 3;
+                    this.numUDMeasTimeLimit_M.Value = 0;
+                    this.numUDMeasTimeLimit_sec.Value = 0;
                 }
 
                 // サイクル指定
@@ -628,13 +632,15 @@ namespace PW_PowerMeasurementSoftware
 
                 {
                     this.numUDMeasTimeLimit_H.Value = MeasurementConst.PW_PowerMeasurement.numUDMeasTime_UpperLimit / (60 * 60);
+                    this.numUDMeasTimeLimit_M.Value = MeasurementConst.PW_PowerMeasurement.numUDMeasTime_UpperLimit % (60 * 60) / 60;
+                    this.numUDMeasTimeLimit_sec.Value = (MeasurementConst.PW_PowerMeasurement.numUDMeasTime_UpperLimit % 60);
                 }
                 else
                 {
                     this.numUDMeasTimeLimit_H.Value = (conditionSetting.Cond.MEASURE_MAXTIME / (60 * 60));
+                    this.numUDMeasTimeLimit_M.Value = (conditionSetting.Cond.MEASURE_MAXTIME % (60 * 60) / 60);
+                    this.numUDMeasTimeLimit_sec.Value = (conditionSetting.Cond.MEASURE_MAXTIME % 60);
                 }
-                this.numUDMeasTimeLimit_M.Value = (conditionSetting.Cond.MEASURE_MAXTIME % (60 * 60) / 60);
-                this.numUDMeasTimeLimit_sec.Value = (conditionSetting.Cond.MEASURE_MAXTIME % 60);
             }
             else
             {
@@ -761,13 +767,15 @@ namespace PW_PowerMeasurementSoftware
                 {
                     // 3時間に張り付ける
                     this.numUDMeasTimeLimit_H.Value = 3;
+                    this.numUDMeasTimeLimit_M.Value = 0;
+                    this.numUDMeasTimeLimit_sec.Value = 0;
                 }
                 else
                 {
                     this.numUDMeasTimeLimit_H.Value = (setting.m_ConditionSetting.Cond.MEASURE_MAXTIME / (60 * 60));
+                    this.numUDMeasTimeLimit_M.Value = (setting.m_ConditionSetting.Cond.MEASURE_MAXTIME % (60 * 60) / 60);
+                    this.numUDMeasTimeLimit_sec.Value = (setting.m_ConditionSetting.Cond.MEASURE_MAXTIME % 60);
                 }
-                this.numUDMeasTimeLimit_M.Value = (setting.m_ConditionSetting.Cond.MEASURE_MAXTIME % (60 * 60) / 60);
-                this.numUDMeasTimeLimit_sec.Value = (setting.m_ConditionSetting.Cond.MEASURE_MAXTIME % 60);
             }
             else
             {
@@ -867,14 +875,16 @@ namespace PW_PowerMeasurementSoftware
         {
             string currentLanguage = Thread.CurrentThread.CurrentUICulture.Name;
 
-            LanguageSelectForPMS dialog = new LanguageSelectForPMS(currentLanguage);
-            dialog.StartPosition = FormStartPosition.CenterParent;
-
-            DialogResult result = dialog.ShowDialog(this);
-            if (result == DialogResult.OK)
+            using (LanguageSelectForPMS dialog = new LanguageSelectForPMS(currentLanguage))
             {
-                string selectedLanguage = dialog.m_Language;
-                ChangeLanguage(selectedLanguage);
+                dialog.StartPosition = FormStartPosition.CenterParent;
+
+                DialogResult result = dialog.ShowDialog(this);
+                if (result == DialogResult.OK)
+                {
+                    string selectedLanguage = dialog.m_Language;
+                    ChangeLanguage(selectedLanguage);
+                }
             }
         }
 
@@ -883,9 +893,11 @@ namespace PW_PowerMeasurementSoftware
         /// </summary>
         private void ver_info_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Splash splash = new Splash();
-            splash.StartPosition = FormStartPosition.CenterParent;
-            splash.ShowDialog();
+            using (Splash splash = new Splash())
+            {
+                splash.StartPosition = FormStartPosition.CenterParent;
+                splash.ShowDialog();
+            }
         }
 
         // @2019.09.30 1.0.0.1 機種により初期化内容を変更する
