@@ -98,7 +98,7 @@ namespace PowerMeasurementSoftware
             }
 
             // 制御コード
-            if (e.KeyChar == (char)0x08)
+            if (e.KeyChar == (char)0x08 || (this._allowKeyChars != null && this._allowKeyChars.Contains(e.KeyChar)))
             {
                 // 入力値とする
                 return;
