@@ -260,6 +260,7 @@ namespace PW_PowerMeasurementSoftware
                 {
                     this.btnMeasureTargetDisp.Image = new Bitmap(image, 50, 50);
                 }
+                image.Dispose();
             }
             else
             {

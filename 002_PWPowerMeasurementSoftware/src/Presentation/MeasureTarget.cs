@@ -364,14 +364,22 @@ namespace PW_PowerMeasurementSoftware.Presentation
 		/// <remarks></remarks>
 		private void MeasureTarget_Load( object sender, EventArgs e )
 		{
-			// Builds the placeholder grid, sets the target button's picture and caption from the
-			// condition settings, then subscribes to measurement updates. The subscription comes
-			// last, so no notification can arrive before the grid rows exist.
+			// Builds the placeholder grid, subscribes to measurement updates, then sets the target
+			// button's picture and caption from the condition settings. The subscription follows
+			// the grid, so no notification can arrive before the grid rows exist.
 			try
 			{
                 // Must come first: every later update indexes grid rows 0 to 8, which only exist
                 // after this call.
                 InitializeTargetInformation();
+
+				// Receives every service notification. CloseHandler and FormClosing remove the
+				// same handler; removing a delegate matches on target and method, so a new
+				// delegate instance works for removal.
+				m_MeasurementService.ServiceNotifyEvent_MeasDataUpdate += new MeasurementServiceNotify( this.ServiceNotifyMeasurementUpdateEventHandler );
+
+				// Re-arms data reception in case IsClosing was set before the form loaded.
+				m_IsClosing = false;
 
                 // 測定対象イメージの更新
                 // MeasurementServiceのMeasurementConditionSettingから取得する
@@ -390,6 +398,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                     // The picture is scaled into a 60×60 bitmap so it fits beside the caption
                     // regardless of the source size.
                     btnMeasureTarget.Image = new Bitmap( img, 60, 60 );
+                    img.Dispose();
 				}
 				else
 				{
@@ -410,13 +419,6 @@ namespace PW_PowerMeasurementSoftware.Presentation
                     btnMeasureTarget.Text = string.Format( "{0}{1} {2}", Resources.IDS_BTNIMAGE_EQUIP, "None", "" );
                 }
 
-				// Receives every service notification. CloseHandler and FormClosing remove the
-				// same handler; removing a delegate matches on target and method, so a new
-				// delegate instance works for removal.
-				m_MeasurementService.ServiceNotifyEvent_MeasDataUpdate += new MeasurementServiceNotify( this.ServiceNotifyMeasurementUpdateEventHandler );
-
-				// Re-arms data reception in case IsClosing was set before the form loaded.
-				m_IsClosing = false;
 			}
 			catch (Exception ex)
 			{
@@ -495,7 +497,13 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 EquipDisplayString = string.Format( "{0}{1} {2}", m_MeasurementService.GetDisplayString_SingleLine( btnMeasureTarget, Resources.IDS_BTNIMAGE_EQUIP ),
                                                             m_MeasurementService.GetDisplayString_MultiLine( btnMeasureTarget, m_MeasurementService.m_ConditionSetting.rptEquip.Brand, 2 ),
                                                             m_MeasurementService.GetDisplayString_MultiLine( btnMeasureTarget, m_MeasurementService.m_ConditionSetting.rptEquip.Model, 2 ) );
+                Image oldImage = btnMeasureTarget.Image;
                 btnMeasureTarget.Image = new Bitmap( img, 60, 60 );
+                img.Dispose();
+                if( oldImage != null )
+                {
+                    oldImage.Dispose();
+                }
 			}
 			else
 			{
