@@ -311,7 +311,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                     // Twelve characters is the longest text kept at normal size: 2.000000mW/h has
                     // exactly 12 and stays, while 12.345678mW/h has 13 and switches to a smaller
                     // font in the slope label's own family.
-                    if (lblSlope_Cond1.Text.Length > 12)
+                    if (lblSlope_Cond1.Text.Length > 12 && lblSlope_Cond1.Font.Size != lblPowerAverage_Cond1.Font.Size - 1)
                     {
                         // The size comes from lblPowerAverage_Cond1 minus one rather than from
                         // this label, so repeated refreshes set the same reduced size instead of
