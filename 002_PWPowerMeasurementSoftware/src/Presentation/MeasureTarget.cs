@@ -1058,7 +1058,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 // therefore shown as "---Wh".
                 if ( m_MeasurementService.MeasurementInformationList.IntegPower <= 0 )
                 {
-                    if ( iec62301DispWh.GetMeasValue( iRangeNum, (int)MeasValStat.ActualValue, 0 ) <= 0 )
+                    if ( iec62301DispWh == null || iec62301DispWh.GetMeasValue( iRangeNum, (int)MeasValStat.ActualValue, 0 ) <= 0 )
                     {
                         cellColmnValue_TotalPower.Value = "---Wh";
                     }

@@ -430,14 +430,14 @@ namespace PW_PowerMeasurementSoftware.Presentation
             dgvSupplyVoltage.Columns["colmnMeasValue"].Width = 70;
             dgvSupplyVoltage.Columns["colmmNominalValue"].Width = 55;
             dgvSupplyVoltage.Columns["colmnMax"].Width = 60;
-            dgvSupplyVoltage.Columns["colmnMax"].Width = 60;
+            dgvSupplyVoltage.Columns["colmnMin"].Width = 60;
             dgvSupplyVoltage.Columns["colmnUpperLower"].Width = 83;
             // The row header gets whatever width is left after the listed column widths and a
             // 12-pixel margin. For example, a grid 400 wide gives 400 − 55 − 83 − 70 − 60 − 60 −
             // 12 = 60.
             dgvSupplyVoltage.RowHeadersWidth = dgvSupplyVoltage.Width - dgvSupplyVoltage.Columns["colmmNominalValue"].Width
                 - dgvSupplyVoltage.Columns["colmnUpperLower"].Width - dgvSupplyVoltage.Columns["colmnMeasValue"].Width
-                - dgvSupplyVoltage.Columns["colmnMax"].Width - dgvSupplyVoltage.Columns["colmnMax"].Width - 12;
+                - dgvSupplyVoltage.Columns["colmnMax"].Width - dgvSupplyVoltage.Columns["colmnMin"].Width - 12;
 
             // UpdatePowerInformation colours cells only when snapshot data exists, so this call
             // makes sure the placeholder cells get their grey too.
@@ -1203,7 +1203,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
 
                 // Selector 0 reads the same quantity that UpdatePowerInformation shows in the
                 // measured column.
-                if (volt.GetMeasValue(iUnitIndex, 0, 0) > upper || volt.GetMeasValue(iUnitIndex, 0, 0) < lower)
+                if (volt != null && (volt.GetMeasValue(iUnitIndex, 0, 0) > upper || volt.GetMeasValue(iUnitIndex, 0, 0) < lower))
                 {
                     return true;
                 }
@@ -1318,7 +1318,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 // fraction, as in the displayed range.
                 double upper = (1 + m_MeasurementService.PowerInfomationList.FREQUENCY_UPPER) * m_MeasurementService.m_ConditionSetting.Cond.FREQ;
                 double lower = (1 - m_MeasurementService.PowerInfomationList.FREQUENCY_LOWER) * m_MeasurementService.m_ConditionSetting.Cond.FREQ;
-                if (freq.GetMeasValue(iUnitIndex, 0, 0) > upper || freq.GetMeasValue(iUnitIndex, 0, 0) < lower)
+                if (freq != null && (freq.GetMeasValue(iUnitIndex, 0, 0) > upper || freq.GetMeasValue(iUnitIndex, 0, 0) < lower))
                 {
                     return true;
                 }
@@ -1424,7 +1424,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 CMeasItem cf = meas62301.m_PowerSourceData.m_CfU;
                 double upper = m_MeasurementService.PowerInfomationList.CF_UPPER;
                 double lower = m_MeasurementService.PowerInfomationList.CF_LOWER;
-                if (cf.GetMeasValue(iUnitIndex, 0, 0) > upper || cf.GetMeasValue(iUnitIndex, 0, 0) < lower)
+                if (cf != null && (cf.GetMeasValue(iUnitIndex, 0, 0) > upper || cf.GetMeasValue(iUnitIndex, 0, 0) < lower))
                 {
                     return true;
                 }
@@ -1530,7 +1530,7 @@ namespace PW_PowerMeasurementSoftware.Presentation
                 // sees.
                 double upper = m_MeasurementService.PowerInfomationList.THD_UPPER * 100;
                 double lower = m_MeasurementService.PowerInfomationList.THD_LOWER * 100;
-                if (cf.GetMeasValue(iUnitIndex, 0, 0) > upper || cf.GetMeasValue(iUnitIndex, 0, 0) < lower)
+                if (cf != null && (cf.GetMeasValue(iUnitIndex, 0, 0) > upper || cf.GetMeasValue(iUnitIndex, 0, 0) < lower))
                 {
                     return true;
                 }
