@@ -418,8 +418,6 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
 
             if (Extend_data_cnt == 0) //めんどい1個の場合
             {
-                DT_CSVOut_Data clone = (DT_CSVOut_Data)cData.Clone();
-                retDataList.Add(clone);
                 return retDataList;
             }
             //データ作成
