@@ -135,7 +135,7 @@ namespace PW_PowerMeasurementSoftware.Service.Logic {
             }
 
             //1/3ウォームアップ終了時間(mSec)算出
-            m_WormupEndTimemSec = (long)(System.Math.Round((double)(m_TotalTime_mSec / 3 / 1000), 1, MidpointRounding.AwayFromZero) * 1000.0);
+            m_WormupEndTimemSec = (long)(System.Math.Round((double)m_TotalTime_mSec / 3.0 / 1000.0, 1, MidpointRounding.AwayFromZero) * 1000.0);
         }
         #endregion
 
