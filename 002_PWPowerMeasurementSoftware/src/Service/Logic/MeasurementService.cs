@@ -367,6 +367,7 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
 
         public MeasurementService()
         {
+            m_PowerInfomationList = new DT_PowerInformationList();
             Initialize();
         }
 
@@ -1034,7 +1035,7 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
                         {
                             String strTmp = string.Empty;
                             strTmp = string.Format("{0}:({1:f2}% < {2:f2}%)", Resources.STR_LOG_UNDERLIMIT_THD, lItemValue, lThdLower);
-                            AddPowerMeasurementLogString(LogOperation.MachineOperationType.OverLimit, strTmp);
+                            AddPowerMeasurementLogString(LogOperation.MachineOperationType.UnderLimit, strTmp);
                             m_ErrorInfo.MeasurementErrorStatus |= ErrorInformation.THD_OVER_LOWER;
                         }
                     }
@@ -2286,8 +2287,8 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
             }
 
             //各方法に共通部分。ここで有効測定期間以外の測定値を基に、平均値や積算値を計算して取得する。対象は測定値の平均値（PowerAverage）と積算値(IntegPower)
-            double powerave = this.GetPowerAverage(MeasurementInformationList);
-            double powerint = this.GetIntegPower(MeasurementInformationList);
+            double powerave = this.GetPowerAverage(m_MeasInfoList_CalcPeriod);
+            double powerint = this.GetIntegPower(m_MeasInfoList_CalcPeriod);
 
             #region 測定値の更新
             m_MeasurementInformationList.ValidPeriod = TotalTime_mSec;
@@ -3027,8 +3028,10 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
         /// <returns>そのTextBoxに対して文字列の長さを返す</returns>
         internal float GetStringWidth(System.Windows.Forms.Control Cntl, string str)
         {
-            Graphics g = Cntl.CreateGraphics();
-            return g.MeasureString(str, Cntl.Font).Width;
+            using (Graphics g = Cntl.CreateGraphics())
+            {
+                return g.MeasureString(str, Cntl.Font).Width;
+            }
         }
 
         /// <summary>
