@@ -321,6 +321,10 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
             double wPowerVariationValue;
             double dMax = m_MeasurementService.MeasurementInformationList.Power_MAX;
             double dMin = m_MeasurementService.MeasurementInformationList.Power_MIN;
+            if (dMax == 0)
+            {
+                return "---";
+            }
             
             wPowerVariationValue = ((dMax - dMin ) / dMax ) * 100;
             return	string.Format("{0:f3}%", wPowerVariationValue);
@@ -1119,6 +1123,7 @@ namespace PW_PowerMeasurementSoftware.Service.Logic
                 Image bmp = Image.FromFile(m_MeasurementService.m_ConditionSetting.rptEquip.EquipmentImageFileName);
                 ImageConverter cv = new ImageConverter();
                 Bitmap bmp2 = new Bitmap(bmp);
+                bmp.Dispose();
                 bmp2.Save("EquipmentImage.png", System.Drawing.Imaging.ImageFormat.Png);
                 bmp2.Dispose();
 
