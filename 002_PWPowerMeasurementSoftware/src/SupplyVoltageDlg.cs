@@ -413,7 +413,8 @@ namespace PW_PowerMeasurementSoftware
 				return;
 			// Only text that passes the voltage check is remembered, so the remembered value is
 			// always a number from 1 to 999.
-			if (ChkInputVoltage(textbox.Text) == false)
+			int iVoltage = 0;
+			if (!int.TryParse(textbox.Text, out iVoltage) || iVoltage < 1 || iVoltage > 999)
 				return;
 			
 			if (this.cmbbxRegion.SelectedIndex != -1)
