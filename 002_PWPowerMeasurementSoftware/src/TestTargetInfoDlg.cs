@@ -116,7 +116,6 @@ namespace PW_PowerMeasurementSoftware
             {
                 // Setting ImageLocation makes the picture box load the file from that path.
                 pctbxTarget.ImageLocation = openFileDialog.FileName;
-                m_MeasurementService.m_ConditionSetting.rptEquip.EquipmentImageFileName = openFileDialog.FileName;
             }
         }
 
