@@ -300,7 +300,7 @@ namespace EvnoVia
             {
                 _wiring = GetWiringSetting4InstrumentSetting;
             }
-            INTEG_MODE[] _integ_mode = (m_IntegMode == null) ? null : (INTEG_MODE[])m_IntegMode.Clone();
+            INTEG_MODE[] _integ_mode = (INTEG_MODE[])m_IntegMode.Clone();
             // 2012/06/16 CHANGE BEGIN; DA出力はインストルメント積算部には既適用
             if (m_IntegModeSetting != null)
             {

@@ -298,13 +298,12 @@ namespace EvnoVia
         public override bool UploadSetting ()
         {
             bool ret = false;
-            bool already_open = true;
+            // The open state is remembered before Open so that the matching Close runs only
+            // for a connection made here.
+            bool already_open = m_Opened;
 
             try
             {
-                // The open state is remembered before Open so that the matching Close runs only
-                // for a connection made here.
-                already_open = m_Opened;
                 if (m_Opened == false)
                 {
                     Open();

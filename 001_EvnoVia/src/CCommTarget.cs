@@ -2185,13 +2185,12 @@ namespace EvnoVia
         public virtual bool DownloadSetting(int grp = -1, bool regular_update = false)
         {
             bool ret_val = false;
-            bool opened = true;
+            // If the caller already opened the link, it stays open; the method closes only
+            // what it opened itself.
+            bool opened = m_Opened;
             try
             {
                 System.Console.WriteLine("CCommTarget.DownloadSetting: Start");
-                // If the caller already opened the link, it stays open; the method closes only
-                // what it opened itself.
-                opened = m_Opened;
                 if (!opened)
                 {
                     Open();
@@ -2304,10 +2303,9 @@ namespace EvnoVia
         public virtual bool UploadSetting()
         {
             bool ret_val = false;
-            bool opened = true;
+            bool opened = m_Opened;
             try
             {
-                opened = m_Opened;
                 if (!opened)
                 {
                     Open();
