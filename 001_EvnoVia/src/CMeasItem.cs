@@ -432,12 +432,15 @@ namespace EvnoVia
                         // 合計の復元
                         MEAS_ITEM_ATTR work_type_attr = m_ChTypeOrd[ch].GetAttr(type);
                         MEAS_ITEM_ATTR org_type_attr = original.m_ChTypeOrd[ch].GetAttr(type);
-
-                        work_type_attr.m_OutputFlag = org_type_attr.m_OutputFlag;
-                        work_type_attr.m_MeasValue = org_type_attr.m_MeasValue;
-                        work_type_attr.m_MeasValueString = org_type_attr.m_MeasValueString;
-                        // 再計算
-                        work_type_attr.m_Exp3Value.SetValue(org_type_attr.m_MeasValueString);
+                        // A type that the original is missing is skipped, as its orders are below.
+                        if (org_type_attr != null)
+                        {
+                            work_type_attr.m_OutputFlag = org_type_attr.m_OutputFlag;
+                            work_type_attr.m_MeasValue = org_type_attr.m_MeasValue;
+                            work_type_attr.m_MeasValueString = org_type_attr.m_MeasValueString;
+                            // 再計算
+                            work_type_attr.m_Exp3Value.SetValue(org_type_attr.m_MeasValueString);
+                        }
 
                         // 次数ごとの復元
                         for (int ord = 0; ord <= m_MaxOrd; ord++)
@@ -537,10 +540,9 @@ namespace EvnoVia
                         ch = 0;
                         if (m_ChExistAttr != (UInt32)CH_ATTR.CH_ATTR_NONE)
                         {
-                            // Walks forward from channel 0 while channels stay enabled and stops
-                            // at the first disabled one. Items that have no channel stay on
-                            // channel 0.
-                            for (; IsEnable(ch, false); ch++)
+                            // Walks forward from channel 0 to the first enabled channel. Items
+                            // that have no channel stay on channel 0.
+                            for (; ch < m_ChNum && IsEnable(ch, false) == false; ch++)
                             {
 
                             }

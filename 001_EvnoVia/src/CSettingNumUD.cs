@@ -185,9 +185,9 @@ namespace EvnoVia
                         target_control.Minimum = m_CommTarget.GetDecimalInfo(m_MinCode);
 
                     }
-                    SetNumUD_Keta(target_control);
 
                     target_control.Value = decimal.Parse(setting_string, CultureInfo.InvariantCulture);
+                    SetNumUD_Keta(target_control);
                     // Puts the raw string back if the control ends up showing blank text after the
                     // value is assigned.
                     if (string.IsNullOrWhiteSpace(target_control.Text))

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using EvnoVia;
 using Xunit;
 
@@ -94,6 +95,35 @@ namespace PW.Tests
             Assert.Equal("2077,12,1,23,59", clock.GetSettingString());
             clock.SetValue(0, 0, new[] { "2000,0,1,0,0" });
             Assert.Equal("2010,1,1,0,0", clock.GetSettingString());
+        }
+
+        [Fact]
+        public void VtRatioSetting_DecimalPlacesFollowTheValueJustSet()
+        {
+            // The 3332 shows 3 places below 10, 2 below 100 and 1 from 100 up.
+            var vt = new CSettingVT("VT", ":SCAL:VT", ":SCALE:VT", 1);
+            vt.SetCommTarget(new C3332());
+            vt.SetValue(0, 0, new[] { "500" });
+            Assert.Equal(1, ((NumericUpDown)vt.m_Controls[0]).DecimalPlaces);
+        }
+
+        [Fact]
+        public void SaveFlag_OnAChannelTheItemLacks_GoesOnItsFirstChannel()
+        {
+            var item = new CMeasItemPw333x("U", "V", "U", CMeasItemPw333x.CH_ATTR_PW333x.CH_ATTR_CH2_3);
+            item.SetSaveSetting(CheckState.Checked, 0, 0);
+            Assert.Equal(CheckState.Checked, item.GetSaveSetting(1, 0));
+            Assert.Equal(CheckState.Unchecked, item.GetSaveSetting(0, 0));
+        }
+
+        [Fact]
+        public void RestorSetting_FromAnOriginalWithFewerTypes_RestoresTheTypesItHas()
+        {
+            var original = new CMeasItem(1, "U", "V", "U", 1, 1);
+            original.SetSaveSetting(CheckState.Checked, 0, 0);
+            var item = new CMeasItem(1, "U", "V", "U", 1, 2);
+            item.RestorSetting(original);
+            Assert.Equal(CheckState.Checked, item.GetSaveSetting(0, 0));
         }
     }
 }
