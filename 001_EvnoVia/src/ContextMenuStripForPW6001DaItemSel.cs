@@ -136,7 +136,7 @@ namespace EvnoVia
                         int free_item_num = type_item.DropDownItems.Count;
 
                         //無効なメジャリング項目にはクリックイベントハンドラを登録しない
-                        CMeasItemPw6001 meas_item = (CMeasItemPw6001)(m_CommTarget as CPw6001).GetMeasItem(grp, j);
+                        CMeasItemPw6001 meas_item = (CMeasItemPw6001)(m_CommTarget as CPw6001).GetMeasItem(grp, item_info.item_no);
                         // When the lookup returns null, no handler is attached, so clicking that
                         // entry does nothing.
                         if (meas_item != null)
