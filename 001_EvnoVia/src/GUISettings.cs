@@ -35,14 +35,14 @@ namespace EvnoVia
             {
                 NumericUpDown num_ud = new NumericUpDown();
 
+                num_ud.Maximum = 255;
+                num_ud.Minimum = 0;
+
                 num_ud.Value = 0;
                 if (initial_values != null && i < initial_values.GetLength(0))
                 {
                     num_ud.Value = (decimal)initial_values[i];
                 }
-
-                num_ud.Maximum = 255;
-                num_ud.Minimum = 0;
 
                 num_ud.TextAlign = HorizontalAlignment.Center;
                 num_ud.Dock = DockStyle.Fill;
