@@ -286,7 +286,7 @@ namespace EvnoVia
                 Code = Win32Calls.GetLastError();
 
                 // -1 is INVALID_HANDLE_VALUE, returned when no collection could be built.
-                int hCount = hCollection.ToInt32();
+                long hCount = hCollection.ToInt64();
                 if (hCount != -1)
                 {
                     // Get each member of the retrieved collection.
@@ -379,7 +379,7 @@ namespace EvnoVia
 
 
                                 // The first query is made with no buffer. The buffer below is
-                                // sized from RegType, and 255 bytes are used when it is 0.
+                                // sized from the required size, and 255 bytes are used when it is 0.
                                 Found = Win32Calls.SetupDiGetDeviceRegistryProperty(hCollection, ref DevInfoData,
                                     12,// SPDRP_FRIENDLYNAME
                                     out ReqSize,
@@ -387,24 +387,24 @@ namespace EvnoVia
                                     0,
                                     out RegType);
                                 Code = Win32Calls.GetLastError();
-                                if (RegType <= 0)
+                                if (ReqSize <= 0)
                                 {
                                     // force a default buffer size
-                                    RegType = 0xff;
+                                    ReqSize = 0xff;
                                     Found = true;
                                 }
 
-                                byte[] USBClassByte = new byte[RegType];
+                                byte[] USBClassByte = new byte[ReqSize];
 
                                 if (Win32Calls.SetupDiGetDeviceRegistryProperty(hCollection, ref DevInfoData,
                                         12,// SPDRP_FRIENDLYNAME
                                         out ReqSize, USBClassByte, (uint)USBClassByte.GetLength(0), out RegType))
                                 {
                                     // The friendly name is decoded as UTF-16 over the returned
-                                    // byte count.
+                                    // byte count, without its terminating null.
                                     USBClass = Encoding.Unicode.GetString(
                                         USBClassByte, 0,
-                                        (int)RegType);
+                                        (int)ReqSize).TrimEnd('\0');
                                 }
                                 else
                                 {
@@ -454,6 +454,7 @@ namespace EvnoVia
                                         {
                                             Win32Calls.CloseHandle(DevHandle);
                                             Index++;
+                                            Found = true;
                                             continue;
                                         }
                                         Overlapped ovlapState = new Overlapped();
@@ -503,6 +504,7 @@ namespace EvnoVia
                                                     Win32Calls.CancelIo(DevHandle);
                                                     Win32Calls.CloseHandle(DevHandle);
                                                     Index++;
+                                                    Found = true;
                                                     continue;
                                                 }
                                                 else
@@ -560,7 +562,9 @@ namespace EvnoVia
                                     }
                                     else
                                     {
-                                        Found = false;
+                                        // A device that cannot be opened is skipped as well.
+                                        Index++;
+                                        Found = true;
                                     }
 
                                 }
