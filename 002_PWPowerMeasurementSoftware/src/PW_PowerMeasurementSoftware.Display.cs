@@ -212,7 +212,7 @@ namespace PW_PowerMeasurementSoftware
             }
             
             //条件に合致するフォントを探してテキストに適用･･･下から見て、もっとも大きいものを採用する
-            Graphics g = this.txtbxTestStatus.CreateGraphics();
+            using (Graphics g = this.txtbxTestStatus.CreateGraphics())
             for (int i = 0; i < fonts.Length; i++)
             {
                 this.txtbxTestStatus.Font = fonts[i];
@@ -231,10 +231,20 @@ namespace PW_PowerMeasurementSoftware
                     {
                         this.txtbxTestStatus.Font = fonts[i - 1];
                     }
-                    return;
+                    break;
                 }
                 this.txtbxTestStatus.Font = fonts[i];
             }
+
+            // Only the font that the box keeps stays alive; the box no longer uses refFont.
+            foreach (Font font in fonts)
+            {
+                if (font != this.txtbxTestStatus.Font)
+                {
+                    font.Dispose();
+                }
+            }
+            refFont.Dispose();
         }
 
         /// <summary>
