@@ -1052,7 +1052,6 @@ namespace EvnoVia
             bool wasOpen = m_Opened;
             try
             {
-                wasOpen = m_Opened;
                 Console.WriteLine("3390.UpdateCongiurableState(): start");
                 if (!wasOpen){ Open(); }
                 if (m_Opened)
